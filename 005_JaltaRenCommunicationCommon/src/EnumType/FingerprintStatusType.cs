@@ -1,0 +1,23 @@
+namespace JaltaRen.Communication.Common.EnumType
+{
+    /// <summary>
+    /// Both is its own value, not New combined with Old as flags.
+    /// </summary>
+    public enum FingerprintStatusType
+    {
+        /// <summary>
+        /// New Fingerprint
+        /// </summary>
+        New = 0,
+        
+        /// <summary>
+        /// Old Fingerprint
+        /// </summary>
+        Old = 1,
+        
+        /// <summary>
+        /// New and Old Fingerprint
+        /// </summary>
+        Both = 2,
+    }
+}

@@ -1,0 +1,12 @@
+namespace JaltaRen.Communication.Common.EnumType
+{
+    /// <summary>
+    /// Values are implicit from position; appending keeps existing numbers, inserting shifts them.
+    /// </summary>
+    public enum ResponseAdditionalInformationType
+    {
+        Fingerprint1To1SentToSoft,
+        PasswordSentToSoft,
+        CredentialSentToSoft
+    }
+}

@@ -1,0 +1,26 @@
+namespace JaltaRen.Communication.Entities.DTO
+{
+    /// <summary>
+    /// Entidade que representa os grupos de áreas para a precedência de restrição
+    /// </summary>
+    public class GroupAreaForRestrictionPrecedence : BaseEntity
+    {
+        /// <summary>
+        /// Identificador do perfil de acesso precedência
+        /// </summary>
+        [Field("CD_PERFIL_ACESSO_PRECEDENCIA")]
+        public long AccessProfilePrecedenceId { get; set; }
+
+        /// <summary>
+        /// Identificador do grupo
+        /// </summary>
+        [Field("CD_GRUPO")]
+        public int GroupId { get; set; }
+
+        /// <summary>
+        /// Identificador da área
+        /// </summary>
+        [Field("CD_AREA")]
+        public int AreaId { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using JaltaRen.SharedTypes.Enums;
+
+namespace JaltaRen.Communication.Entities.DTO
+{
+    /// <summary>
+    /// Restriction time slot for an access profile, shaped like TimeSlotRestrictionRegister but
+    /// kept as a separate type.
+    /// </summary>
+    public class TimeSlotRestrictionAccess : BaseEntity
+    {
+        [Field("CD_PERFIL_ACESSO_RESTRICAO")]
+        public long AccessProfileRestrictionId { get; set; }
+
+        [Field("DT_INICIO_FAIXA")]
+        public DateTime TimeSlotInitial { get; set; }
+
+        /// <summary>
+        /// Meaning depends on ControlTimeType.
+        /// </summary>
+        [Field("NU_CONTROLE")]
+        public int ControlNumber { get; set; }
+
+        [Field("FL_REPETE_RESTRICAO")]
+        public bool RepeatRestriction { get; set; }
+
+        [Field("TP_CONTROLE_TEMPO")]
+        public ControlTimeTypeEnum ControlTimeType { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+namespace JaltaRen.Communication.Logger
+{
+    /// <summary>
+    /// Defines the log type levels
+    /// </summary>
+    public enum LogType
+    {
+        /// <summary>
+        /// Debug Log
+        /// </summary>
+        Debug = 0,
+
+        /// <summary>
+        /// General information Log
+        /// </summary>
+        Info = 1,
+
+        /// <summary>
+        /// Warning Log
+        /// </summary>
+        Warning = 2,
+
+        /// <summary>
+        /// Error Log
+        /// </summary>
+        Error = 3,
+
+        /// <summary>
+        /// Fatal Error Log
+        /// </summary>
+        Fatal = 4,
+    }
+}

@@ -1,0 +1,9 @@
+namespace JaltaRen.Communication.Messages
+{
+    /// <summary>
+    /// Acknowledgement with no fields.
+    /// </summary>
+    public class ConfirmEndAccessData : IMessageData
+    {
+    }
+}

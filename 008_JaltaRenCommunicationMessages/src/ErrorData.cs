@@ -1,0 +1,10 @@
+namespace JaltaRen.Communication.Messages
+{   
+    /// <summary>
+    /// Error marker with no fields.
+    /// </summary>
+    public class ErrorData : IMessageData
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace JaltaRen.Communication.Messages
+{
+    /// <summary>
+    /// Carries no fields; the message type alone is the request.
+    /// </summary>
+    public class InquireExtendedStatusData : IMessageData
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace JaltaRen.Communication.Messages.MessageData
+{
+    /// <summary>
+    /// Marker message with no payload.
+    /// </summary>
+    public class ConfirmAnswerToTheFaceData : IMessageData
+    {
+        public ConfirmAnswerToTheFaceData()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace JaltaRen.Communication.Messages
+{
+    /// <summary>
+    /// No new fields; the type only selects the new template format.
+    /// </summary>
+    public class RequestFingerprintNewFormatData : RequestFingerprintData
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using JaltaRen.Communication.Common;
+using JaltaRen.SharedTypes.Enums;
+using JaltaRen.SharedTypes.Helper;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace JaltaRen.Communication.Provider
+{
+    public class CopSecondRelayActuationTypeHelper
+    {
+        /// <summary>
+        /// The table is loaded from the LiNet protocol mapping, with each int turned into a string
+        /// using a width argument of 2.
+        /// </summary>
+        private static readonly Dictionary<SecondRelayTypeEnum, string> _genericMapping = Functions.ConvertIntToString(BridgeDictionary.LoadMappingTypeProtocolValue<SecondRelayTypeEnum>(ProtocolTypeEnum.LiNet), 2);
+        /// <summary>
+        /// Codes must be unique, or building this reverse table throws ArgumentException during
+        /// type initialisation.
+        /// </summary>
+        private static readonly Dictionary<string, SecondRelayTypeEnum> _specificMapping = _genericMapping.ToDictionary(x => x.Value, y => y.Key);
+
+        public static string GetSpecificType(SecondRelayTypeEnum type)
+        {
+            return _genericMapping[type];
+        }
+
+        /// <summary>
+        /// The code must match exactly, including the leading zero: "01" is found, but "1" throws
+        /// KeyNotFoundException.
+        /// </summary>
+        public static SecondRelayTypeEnum GetGenericType(string type)
+        {
+            return _specificMapping[type];
+        }
+    }
+}

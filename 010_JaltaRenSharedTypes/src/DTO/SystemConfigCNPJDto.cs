@@ -1,0 +1,5 @@
+namespace JaltaRen.SharedTypes.DTO {
+    public class SystemConfigCNPJDto {
+        public string CNPJ { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+	/// <summary>
+	/// Values start at 1, so a default of 0 matches neither pattern.
+	/// </summary>
+	public enum PatternWiegand37TypeEnum
+	{
+		H10302 = 1,
+		H10304 = 2
+	}
+}

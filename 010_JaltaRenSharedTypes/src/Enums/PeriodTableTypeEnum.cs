@@ -1,0 +1,12 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Weekly is 0 here, while WorkingTimeTypeEnum numbers Weekly as 1.
+    /// </summary>
+    public enum PeriodTableTypeEnum
+    {
+        Weekly = 0,
+        Monthly = 1,
+        Other = 2
+    }
+}
