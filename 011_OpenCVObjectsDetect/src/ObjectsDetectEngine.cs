@@ -259,7 +259,7 @@ namespace OpenCVObjectsDetect
 
             // Views the 4-D output as a 2-D matrix: one row per detection, columns 1 to 6 hold
             // class, confidence and the box as fractions of the image.
-            Mat detection = new Mat(prob.Size(2), prob.Size(3), MatType.CV_32F, prob.Ptr(0));
+            Mat detection = Mat.FromPixelData(prob.Size(2), prob.Size(3), MatType.CV_32F, prob.Ptr(0));
 
             List<FrameObject> frameObjectList = new List<FrameObject>();
             

@@ -33,7 +33,10 @@ namespace OpenCVObjectsDetect.Entities
             Sheep,
             Sofa,
             Train,
-            TvMonitor
+            TvMonitor,
+            FullPlate,
+            PlateMotorcyclePlate,
+            PlateFullPlate
         }
     }
 }
