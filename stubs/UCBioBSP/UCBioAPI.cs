@@ -9,7 +9,7 @@ using System.IO;
 
 namespace UNIONCOMM.SDK.UCBioBSP
 {
-    public class UCBioAPI
+    public partial class UCBioAPI
     {
         /// <summary>Environment variable naming the finger-data file of the reader.</summary>
         public const string ReaderVariable = "UCBIOBSP_FINGER_DATA";
