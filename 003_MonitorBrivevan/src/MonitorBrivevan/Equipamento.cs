@@ -205,7 +205,7 @@ namespace MonitorBrivevan
         /// Writes one access into HISTORICO through SP_INSERE_HISTORICO and returns the jaltaren
         /// number, or 0 if no insert succeeded. Makes at most two attempts.
         /// </summary>
-        public int GravaHistorico(DadosAcesso a, string Origem, ref FbConnection conn, string customMsg,bool VerRepetido = false)
+        public int GravaHistorico(DadosAcesso a, string Origem, ref FbConnection conn, string customMsg = "",bool VerRepetido = false)
         {
             int insert_recno = 0;
             int tentaMax = 1;
