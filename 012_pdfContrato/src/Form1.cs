@@ -9,5 +9,14 @@ namespace pdfContrato
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Application.Run shows the main form; Program starts it minimized and hidden in the tray, so
+        /// it stays hidden while minimized until the tray's double-click restores it.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value && WindowState != FormWindowState.Minimized);
+        }
     }
 }
