@@ -19,6 +19,11 @@ namespace JaltaRen.Communication.Logger
         #region | Fields |
 
         /// <summary>
+        /// Name of the default file logger.
+        /// </summary>
+        public const string DefaultFileLogger = LogConstants.DEFAULT_FILE_LOGGER;
+
+        /// <summary>
         /// Defines whether the logger is initialized.
         /// </summary>
         private static bool _isInitialized = false;

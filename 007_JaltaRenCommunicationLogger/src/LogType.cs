@@ -29,5 +29,13 @@ namespace JaltaRen.Communication.Logger
         /// Fatal Error Log
         /// </summary>
         Fatal = 4,
+
+        // Other names the callers use for the levels above
+        TR = Debug,
+        TRACE = Debug,
+        Information = Info,
+        INFORMATION = Info,
+        ERROR = Error,
+        Exception = Error,
     }
 }

@@ -15,5 +15,9 @@ namespace JaltaRen.Communication.Messages
 		/// A maximum of 99 keeps LicenseAgreements inside 200..299 in CodeForTable.
 		/// </summary>
 		public const int LicenseAgreementsCodeMaxValue = 99;
+		/// <summary>
+		/// Date that fills the parts of a date the terminal does not send.
+		/// </summary>
+		public static readonly System.DateTime DefaultDateTime = new System.DateTime(1900, 1, 1);
 	}
 }

@@ -264,6 +264,389 @@ namespace JaltaRen.Communication.Common.EnumType
 
         // Blocked working time, for more than 4 minutes open door.
         [EnumMember]
-        BlockedWorkingTimeInDoor = 43
+        BlockedWorkingTimeInDoor = 43,
+
+        [EnumMember]
+        ACCESS_DECLINED = 44,
+
+        [EnumMember]
+        ACCESS_DENIED = 45,
+
+        [EnumMember]
+        ACCESS_DENIED_2 = 46,
+
+        [EnumMember]
+        ACCESS_DENIED_DOOR_SHUNT = 47,
+
+        [EnumMember]
+        ACCESS_DENIED_ID_TYPE_NOT_AUTHORIZED_READER = 48,
+
+        [EnumMember]
+        ACCESS_DENIED_INVALID_DATE = 49,
+
+        [EnumMember]
+        ACCESS_DENIED_INVALID_DATE_NO_PASSBACK = 50,
+
+        [EnumMember]
+        ACCESS_DENIED_INVALID_DATE_RESTRICTED = 51,
+
+        [EnumMember]
+        ACCESS_DENIED_INVALID_DATE_RESTRICTED_NO_PASSBACK = 52,
+
+        [EnumMember]
+        ACCESS_DENIED_NO_PASSBACK = 53,
+
+        [EnumMember]
+        ACCESS_DENIED_RESTRICTED = 54,
+
+        [EnumMember]
+        ACCESS_DENIED_RESTRICTED_NO_PASSBACK = 55,
+
+        [EnumMember]
+        ACCESS_DENIED_SENSOR_FUNCTION_ERROR = 56,
+
+        [EnumMember]
+        ACCESS_DENIED_SHUNT = 57,
+
+        [EnumMember]
+        ACCESS_DENIED_SUPERVISOR_OPEN_RESTRICTED_NO_PASSBACK = 58,
+
+        [EnumMember]
+        ACCESS_DENIED_UNKNOWN_ID = 59,
+
+        [EnumMember]
+        ACCESS_DENIED_USER_ID_NOT_IN_SYSTEM = 60,
+
+        [EnumMember]
+        ACCESS_EVENTS_RTC_RESYNC_ACMAS_1 = 61,
+
+        [EnumMember]
+        ACCESS_EVENTS_RTC_RESYNC_WIN_ACMAS = 62,
+
+        [EnumMember]
+        ACCESS_GRANTED_INSIDE = 63,
+
+        [EnumMember]
+        ACCESS_GRANTED_INSIDE_NO_PASSBACK = 64,
+
+        [EnumMember]
+        ACCESS_GRANTED_RESTRICTED = 65,
+
+        [EnumMember]
+        ACCESS_GRANTED_RESTRICTED_INSIDE = 66,
+
+        [EnumMember]
+        ACCESS_GRANTED_RESTRICTED_INSIDE_NO_PASSBACK = 67,
+
+        [EnumMember]
+        ACCESS_GRANTED_RESTRICTED_NO_PASSBACK = 68,
+
+        [EnumMember]
+        ACCESS_GRANTED_RESTRICTED_TO_DATE = 69,
+
+        [EnumMember]
+        ACCESS_GRANTED_RESTRICTED_TO_DATE_NO_PASSBACK = 70,
+
+        [EnumMember]
+        ACCESS_GRANTED_ROUND_TRIP_AREA = 71,
+
+        [EnumMember]
+        ACCESS_GRANTED_ROUND_TRIP_AREA_NO_PASSBACK = 72,
+
+        [EnumMember]
+        ACCESS_GRANTED_SUPERVISOR_OPEN = 73,
+
+        [EnumMember]
+        ACCESS_GRANTED_SUPERVISOR_OPEN_NO_PASSBACK = 74,
+
+        [EnumMember]
+        AccessAbandoned = 75,
+
+        [EnumMember]
+        AccessCardOrDoor = 76,
+
+        [EnumMember]
+        AccessDenied = 77,
+
+        [EnumMember]
+        AccessGranted = 78,
+
+        [EnumMember]
+        AccessReaderPortDisabled = 79,
+
+        [EnumMember]
+        AccessRequested = 80,
+
+        [EnumMember]
+        Actuation = 81,
+
+        [EnumMember]
+        ActuationReleasingEnd = 82,
+
+        [EnumMember]
+        ActuationReleasingStart = 83,
+
+        [EnumMember]
+        AlarmButton = 84,
+
+        [EnumMember]
+        Allowed = 85,
+
+        [EnumMember]
+        AllowedWithCallback = 86,
+
+        [EnumMember]
+        AutomaticDoorOpened = 87,
+
+        [EnumMember]
+        BatchOut = 88,
+
+        [EnumMember]
+        Blocked = 89,
+
+        [EnumMember]
+        BlockedWithCallback = 90,
+
+        [EnumMember]
+        BootloaderError = 91,
+
+        [EnumMember]
+        BrokenImpedance = 92,
+
+        [EnumMember]
+        ButtonReleaseEvent = 93,
+
+        [EnumMember]
+        CapacityReachedMaximumValue = 94,
+
+        [EnumMember]
+        CardActivationDenial = 95,
+
+        [EnumMember]
+        CardActivationDeniedByMissingPersonalData = 96,
+
+        [EnumMember]
+        CheckinWithCredentialRead = 97,
+
+        [EnumMember]
+        CheckoutWithCredentialRead = 98,
+
+        [EnumMember]
+        Closed = 99,
+
+        [EnumMember]
+        ControledTest = 100,
+
+        [EnumMember]
+        CreditgedToWrongList = 101,
+
+        [EnumMember]
+        DecreditedFromWrongList = 102,
+
+        [EnumMember]
+        Denied = 103,
+
+        [EnumMember]
+        DoorButtonPressEvent = 104,
+
+        [EnumMember]
+        DoorOpenSwitchOnEvent = 105,
+
+        [EnumMember]
+        ElevatorButtonPressEvent = 106,
+
+        [EnumMember]
+        End = 107,
+
+        [EnumMember]
+        Error = 108,
+
+        [EnumMember]
+        Event = 109,
+
+        [EnumMember]
+        EventAccessGranted = 110,
+
+        [EnumMember]
+        EventAccessRefused = 111,
+
+        [EnumMember]
+        EventAlarmDoor = 112,
+
+        [EnumMember]
+        EventAlarmRIM = 113,
+
+        [EnumMember]
+        EventoNoMarcacion = 114,
+
+        [EnumMember]
+        ExemptedPeopleConfigured = 115,
+
+        [EnumMember]
+        ExitTest = 116,
+
+        [EnumMember]
+        ExpiredBatch = 117,
+
+        [EnumMember]
+        FingerprintDoesNotMatchEvent = 118,
+
+        [EnumMember]
+        FingerprintModuleFailureEvent = 119,
+
+        [EnumMember]
+        FirmwareError = 120,
+
+        [EnumMember]
+        FlowTest = 121,
+
+        [EnumMember]
+        FreeEntrance = 122,
+
+        [EnumMember]
+        GenericAccessEvent = 123,
+
+        [EnumMember]
+        GestorDisabled = 124,
+
+        [EnumMember]
+        GestorEnabled = 125,
+
+        [EnumMember]
+        Granted = 126,
+
+        [EnumMember]
+        IdentificationTest = 127,
+
+        [EnumMember]
+        ImpedanceVariation = 128,
+
+        [EnumMember]
+        Input = 129,
+
+        [EnumMember]
+        IntellectivePanelEnabled = 130,
+
+        [EnumMember]
+        IntrusionDetected = 131,
+
+        [EnumMember]
+        IntrusionDetectionDeactivation = 132,
+
+        [EnumMember]
+        IntrusionSolutionAndEquipmentLocked = 133,
+
+        [EnumMember]
+        InvalidEntrance = 134,
+
+        [EnumMember]
+        InvalidMessage = 135,
+
+        [EnumMember]
+        InvalidPasswordEvent = 136,
+
+        [EnumMember]
+        MarcacionEvent = 137,
+
+        [EnumMember]
+        MarcacionTest = 138,
+
+        [EnumMember]
+        ModuleError = 139,
+
+        [EnumMember]
+        NONE = 140,
+
+        [EnumMember]
+        Negative = 141,
+
+        [EnumMember]
+        NormalImpedance = 142,
+
+        [EnumMember]
+        NullReference = 143,
+
+        [EnumMember]
+        OpenedWithCardCopy = 144,
+
+        [EnumMember]
+        OpenedWithCardOrigin = 145,
+
+        [EnumMember]
+        Opening = 146,
+
+        [EnumMember]
+        OutOfAccessPeriod = 147,
+
+        [EnumMember]
+        OutOfActiveTurn = 148,
+
+        [EnumMember]
+        OutOfValidityReference = 149,
+
+        [EnumMember]
+        Output = 150,
+
+        [EnumMember]
+        PermissionWithoutBatch = 151,
+
+        [EnumMember]
+        Positive = 152,
+
+        [EnumMember]
+        PositiveTapeInSoftware = 153,
+
+        [EnumMember]
+        PostureVerification = 154,
+
+        [EnumMember]
+        ReceiveFailedResponse = 155,
+
+        [EnumMember]
+        ReceiveSucessfulResponse = 156,
+
+        [EnumMember]
+        RefusedWithCardCopy = 157,
+
+        [EnumMember]
+        RefusedWithCardOrigin = 158,
+
+        [EnumMember]
+        RegisteredEvent = 159,
+
+        [EnumMember]
+        RegisteredInput = 160,
+
+        [EnumMember]
+        RegisteredOutput = 161,
+
+        [EnumMember]
+        ReturnedFirmwareSegment = 162,
+
+        [EnumMember]
+        SOCodeIsNotRead = 163,
+
+        [EnumMember]
+        SOCodeIsRead = 164,
+
+        [EnumMember]
+        SendDataToHardware = 165,
+
+        [EnumMember]
+        Tampering = 166,
+
+        [EnumMember]
+        TimedOutEvent = 167,
+
+        [EnumMember]
+        Timeout = 168,
+
+        [EnumMember]
+        Undefined = 169,
+
+        [EnumMember]
+        addCredential = 170,
+        AccessConcluded = AccessCompleted,
+        AccessNotConcluded = AccessNotCompleted
     }
 }

@@ -103,6 +103,105 @@ namespace JaltaRen.Communication.Common.EnumType
         /// Veicular
         /// </summary>
         [EnumMember]
-        Vehicle = 15
+        Vehicle = 15,
+
+        [EnumMember]
+        Abnormal = 16,
+
+        [EnumMember]
+        AccessInquiry = 17,
+
+        [EnumMember]
+        Allowed = 18,
+
+        [EnumMember]
+        Biometry = 19,
+
+        [EnumMember]
+        BiometryOrAccessCode = 20,
+
+        [EnumMember]
+        CardOrRegistration = 21,
+
+        [EnumMember]
+        Closed = 22,
+
+        [EnumMember]
+        DoubleScan = 23,
+
+        [EnumMember]
+        Event = 24,
+
+        [EnumMember]
+        FingerprintDatabase = 25,
+
+        [EnumMember]
+        HasNoAuthority = 26,
+
+        [EnumMember]
+        INQUIRE_ACCESS_21 = 27,
+
+        [EnumMember]
+        INQUIRE_ACCESS_24 = 28,
+
+        [EnumMember]
+        INQUIRE_ACCESS_LOG = 29,
+
+        [EnumMember]
+        INQUIRE_ACCESS_STATUS = 30,
+
+        [EnumMember]
+        INQUIRE_ACCESS_STATUS_AND_STORED_EVENTS = 31,
+
+        [EnumMember]
+        INQUIRE_ACCESS_TEMPERATURE = 32,
+
+        [EnumMember]
+        INQUIRE_ACCESS_VENTILATION = 33,
+
+        [EnumMember]
+        NONE = 34,
+
+        [EnumMember]
+        Normal = 35,
+
+        [EnumMember]
+        OnlyAccessCode = 36,
+
+        [EnumMember]
+        OnlyBiometry = 37,
+
+        [EnumMember]
+        OnlyRegistration = 38,
+
+        [EnumMember]
+        OnlyRegistrationAndAccessCode = 39,
+
+        [EnumMember]
+        OnlyRegistrationAndAccessCodeAndBiometry = 40,
+
+        [EnumMember]
+        OnlyRegistrationAndBiometry = 41,
+
+        [EnumMember]
+        Opened = 42,
+
+        [EnumMember]
+        Refused = 43,
+
+        [EnumMember]
+        TEMP_FACE = 44,
+
+        [EnumMember]
+        UNLOCK_FACE = 45,
+
+        [EnumMember]
+        UNLOCK_RF = 46,
+
+        [EnumMember]
+        Undefined = 47,
+
+        [EnumMember]
+        WithoutValidationAcessCodeOrRegistration = 48
     }
 }

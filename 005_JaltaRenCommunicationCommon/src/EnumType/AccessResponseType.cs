@@ -44,6 +44,79 @@ namespace JaltaRen.Communication.Common.EnumType
         /// Access is granted and additional data is sent
         /// </summary>
         [EnumMember]
-        AditionalData = 6
+        AditionalData = 6,
+
+        [EnumMember]
+        ACTUATE_ACCESS_BLOCK = 7,
+
+        [EnumMember]
+        Allow = 8,
+
+        [EnumMember]
+        Allowed = 9,
+
+        [EnumMember]
+        AllowedAndRecord = 10,
+
+        [EnumMember]
+        AllowedWithFringerprintFromTheDatabase = 11,
+
+        [EnumMember]
+        AllowedWithoutRegistration = 12,
+
+        [EnumMember]
+        BlockedAndRecord = 13,
+
+        [EnumMember]
+        CardRequired = 14,
+
+        [EnumMember]
+        Close = 15,
+
+        [EnumMember]
+        ConfirmAccessWithLed = 16,
+
+        [EnumMember]
+        ConfirmAccessWithLedAndPassword = 17,
+
+        [EnumMember]
+        ConfirmAccessWithoutLed = 18,
+
+        [EnumMember]
+        Fingerprint = 19,
+
+        [EnumMember]
+        LiberatedAccess = 20,
+
+        [EnumMember]
+        Negado = 21,
+
+        [EnumMember]
+        Ok = 22,
+
+        [EnumMember]
+        Open = 23,
+
+        [EnumMember]
+        OpenWithSequence = 24,
+
+        [EnumMember]
+        Password = 25,
+
+        [EnumMember]
+        PositiveConfirmation = 26,
+
+        [EnumMember]
+        Snapshot = 27,
+        ACTUATE_ACCESS = AccessGranted,
+        ReleasePassage = AccessGranted,
+        Authorize = AccessGranted,
+        CONTINUE_ACCESS_BLOCK = AccessDenied,
+        BlockAccess = AccessDenied,
+        Denied = AccessDenied,
+        DoNotAuthorize = AccessDenied,
+        CONTINUE_ACCESS = PasswordRequired,
+        AccessRequestPassword = PasswordRequired,
+        AccessRequestFingerprint = PasswordRequired
     }
 }

@@ -9,6 +9,11 @@ namespace JaltaRen.Communication.Common.EnumType
         Password,
         Credential,
         Credential1NLocal,
-        DataEnteredByUser
+        DataEnteredByUser,
+        ActivationTypeBiopoint = 5,
+        ActivationTypeFacial = 6,
+        ActivationTypeScore = 7,
+        QuantificationTemplateIris = 8,
+        QuantityTemplateBiometric = 9
     }
 }

@@ -43,6 +43,64 @@ namespace JaltaRen.Communication.Common.EnumType
         /// System does not want to play any beep
         /// </summary>
         [EnumMember]
-        None = 6
+        None = 6,
+
+        [EnumMember]
+        BeepLink = 7,
+
+        [EnumMember]
+        Block = 8,
+
+        [EnumMember]
+        CONTRACT_FAIL = 9,
+
+        [EnumMember]
+        CONTRACT_SUCCESS = 10,
+
+        [EnumMember]
+        DoubleBeep = 11,
+
+        [EnumMember]
+        Failure = 12,
+
+        [EnumMember]
+        Off = 13,
+
+        [EnumMember]
+        OnBip = 14,
+
+        [EnumMember]
+        OnNegado = 15,
+
+        [EnumMember]
+        OnOk = 16,
+
+        [EnumMember]
+        OnOkAndNegado = 17,
+
+        [EnumMember]
+        QuadripleBeep = 18,
+
+        [EnumMember]
+        REQUEST_DENY = 19,
+
+        [EnumMember]
+        REQUEST_GENERIC = 20,
+
+        [EnumMember]
+        RingingBeep = 21,
+
+        [EnumMember]
+        SUPERVISION_ERROR = 22,
+
+        [EnumMember]
+        TripleBeep = 23,
+
+        [EnumMember]
+        VibrateOnOk = 24,
+        OFF = Off,
+        Normal = REQUEST_GENERIC,
+        LongBeep = Long,
+        ShortBeep = Short
     }
 }

@@ -13,6 +13,7 @@ namespace JaltaRen.Communication.Common.EnumType
         /// <summary>
         /// Cnpj
         /// </summary>
-        Cnpj = 1
+        Cnpj = 1,
+        CNPJ = Cnpj
     }
 }

@@ -6,6 +6,9 @@ namespace JaltaRen.Communication.Common.EnumType
     public enum ErrorCodeType
     {
         InconsistentData = 0,
-        ListCapacityReachedMaximumValueException = 1
+        ListCapacityReachedMaximumValueException = 1,
+        InvalidCrc = 2,
+        TimeOut = 3,
+        CapacityReachedMaximumValue = ListCapacityReachedMaximumValueException
     }
 }

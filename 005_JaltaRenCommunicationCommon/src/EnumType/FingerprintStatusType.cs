@@ -19,5 +19,12 @@ namespace JaltaRen.Communication.Common.EnumType
         /// New and Old Fingerprint
         /// </summary>
         Both = 2,
+        Invalid = 3,
+        Invalidated = 4,
+        Unknown = 5,
+        Valid = 6,
+        Onlynew = New,
+        Onlyold = Old,
+        All = Both
     }
 }

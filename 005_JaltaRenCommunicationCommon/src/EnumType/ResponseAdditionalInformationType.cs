@@ -7,6 +7,12 @@ namespace JaltaRen.Communication.Common.EnumType
     {
         Fingerprint1To1SentToSoft,
         PasswordSentToSoft,
-        CredentialSentToSoft
+        CredentialSentToSoft,
+        CPF = 3,
+        InformationByteMessageType = 4,
+        InformationMessageListType = 5,
+        InformationWaitingType = 6,
+        PANNumber = 7,
+        PIN = 8
     }
 }
