@@ -229,7 +229,7 @@ namespace Proveu.Comunicador
                 {
                     houve = true;
                     string secao = "";
-                    foreach (string linha in File.ReadAllLines(pasta + "Configuracao.ini", Encoding.GetEncoding(1252)))
+                    foreach (string linha in File.ReadAllLines(pasta + "Configuracao.ini", Encoding.Default))
                     {
                         string s = linha.Trim();
                         if (s.StartsWith("[") && s.EndsWith("]")) secao = s.Substring(1, s.Length - 2);
@@ -278,7 +278,7 @@ namespace Proveu.Comunicador
             {
                 if (Registros.Count == 0) return NENHUM_REGISTRO;
                 if (!Directory.Exists(pasta)) Directory.CreateDirectory(pasta);
-                using (StreamWriter w = new StreamWriter(pasta + arquivo, false, Encoding.GetEncoding(1252)))
+                using (StreamWriter w = new StreamWriter(pasta + arquivo, false, Encoding.Default))
                 {
                     foreach (Registro g in Registros)
                     {

@@ -85,6 +85,11 @@ namespace Ixveren
             }
         }
 
+        public static string Centraliza16(string s)
+        {
+            return Centraliza(s, 16);
+        }
+
         public static bool comparaStr(string strComp, string strOrig)
         {
             return String.Equals(strComp, strOrig, StringComparison.CurrentCultureIgnoreCase);

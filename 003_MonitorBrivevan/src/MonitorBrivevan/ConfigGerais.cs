@@ -41,5 +41,11 @@ namespace MonitorBrivevan
         public string ping_antes_com = "N";
         public string hab_mensagem_geral = "N";
         public int verifyimagequality = 5;
+        public bool ProcessaGymPass = false;
+        public string GYMPASS_GYM_NUMBER = "";
+        public string GYMPASS_BEARER_TOKEN = "";
+        public bool ProcessaTotalPass = false;
+        public string Chave_api = "";
+        public string Nserie = "";
     }
 }

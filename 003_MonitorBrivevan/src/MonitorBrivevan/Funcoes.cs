@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace MonitorBrivevan
 {
-    public static class Funcoes
+    public static partial class Funcoes
     {
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         public static extern IntPtr PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
@@ -89,6 +89,7 @@ namespace MonitorBrivevan
             }
         }
 
+#if !MONITOR_PROVEU
         /// <summary>
         /// The connection is returned even when Open fails, so callers must check its State. On
         /// failure every pool is cleared, so the next attempt opens a fresh connection instead of
@@ -108,5 +109,6 @@ namespace MonitorBrivevan
             }
             return con;
         }
+#endif
     }
 }
