@@ -65,7 +65,7 @@ namespace JaltaRen.Communication.Messages
 				// A term may refer only to a boolean expression with a lower code. For example,
 				// with Code 5 a term with code 3 is accepted, but a term with code 5 or 7 is
 				// rejected.
-				var repeatedTermsList = value.Where(x => x.TermType == TermsTableTypeEnum.ExpressionsBoolean && x.Code >= code);
+				var repeatedTermsList = value.Where(x => x.TermType == TermTypeEnum.Expression && x.Code >= code);
 				if (repeatedTermsList != null && repeatedTermsList.Count() > 0)
 				{
 				    throw new ArgumentOutOfRangeException();

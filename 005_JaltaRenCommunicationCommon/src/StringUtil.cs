@@ -1,0 +1,54 @@
+using System.Globalization;
+using System.Text;
+using JaltaRen.Communication.Common.EnumType;
+
+namespace JaltaRen.Communication.Common
+{
+    /// <summary>
+    /// Text helpers for the messages sent to the equipment displays.
+    /// </summary>
+    public static class StringUtil
+    {
+        /// <summary>
+        /// Removes the accents (diacritics) so the text fits the equipment's character set.
+        /// </summary>
+        public static string RemoveAccents(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text;
+
+            var sb = new StringBuilder();
+            foreach (char c in text.Normalize(NormalizationForm.FormD))
+            {
+                if (CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
+                    sb.Append(c);
+            }
+            return sb.ToString().Normalize(NormalizationForm.FormC);
+        }
+
+        /// <summary>
+        /// Gives the text exactly the display length: longer text is cut, shorter text is filled
+        /// with paddingChar on the given side.
+        /// </summary>
+        public static string FormattingMessageToDisplay(string message, int length, char paddingChar, PadSideType padSide)
+        {
+            message = message ?? string.Empty;
+
+            if (message.Length > length)
+                return message.Substring(0, length);
+
+            return padSide == PadSideType.Left ? message.PadLeft(length, paddingChar) : message.PadRight(length, paddingChar);
+        }
+
+        /// <summary>
+        /// Writes each character as two hexadecimal digits, so protocol bytes can be read in logs.
+        /// </summary>
+        public static string ConvertStringToHexa(this string data)
+        {
+            var sb = new StringBuilder();
+            foreach (char c in data ?? string.Empty)
+                sb.Append(((int)c).ToString("X2"));
+            return sb.ToString();
+        }
+    }
+}

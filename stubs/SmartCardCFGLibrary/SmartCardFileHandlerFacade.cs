@@ -1,0 +1,54 @@
+// Stand-in for SmartCardCFGLibrary, the outside library that reads a smart-card reader
+// configuration file (sector, block, offset, key and digit count). This one reads a plain text
+// file of "Name=value" lines (Setor, Bloco, OffSet, ChaveCriptografia, QtdDigitos).
+using System;
+using System.IO;
+
+namespace SmartCardCFGLibrary
+{
+    public class SmartCardProperties
+    {
+        public int Setor { get; set; }
+        public int Bloco { get; set; }
+        public int OffSet { get; set; }
+        public string ChaveCriptografia { get; set; }
+        public int QtdDigitos { get; set; }
+    }
+
+    public class SmartCardFileHandlerFacade
+    {
+        private readonly string _applicationId;
+
+        public SmartCardFileHandlerFacade(string applicationId)
+        {
+            _applicationId = applicationId;
+        }
+
+        public SmartCardProperties ReadFile(string fileName)
+        {
+            // Callers join the folder and the name with a backslash.
+            if (!File.Exists(fileName))
+                fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
+
+            var properties = new SmartCardProperties();
+            foreach (string line in File.ReadAllLines(fileName))
+            {
+                int separator = line.IndexOf('=');
+                if (separator < 0)
+                    continue;
+
+                string name = line.Substring(0, separator).Trim();
+                string value = line.Substring(separator + 1).Trim();
+                switch (name)
+                {
+                    case "Setor": properties.Setor = int.Parse(value); break;
+                    case "Bloco": properties.Bloco = int.Parse(value); break;
+                    case "OffSet": properties.OffSet = int.Parse(value); break;
+                    case "ChaveCriptografia": properties.ChaveCriptografia = value; break;
+                    case "QtdDigitos": properties.QtdDigitos = int.Parse(value); break;
+                }
+            }
+            return properties;
+        }
+    }
+}
