@@ -744,7 +744,7 @@ namespace Ixveren
                 if (log == "")
                 {
                     log = r.linha1.Trim() + " " + r.linha2.Trim();
-                    log = log.Substring(0, 20);
+                    log = CortaString(log, 20);
                 }
                 r.linha1 = log;
             }
