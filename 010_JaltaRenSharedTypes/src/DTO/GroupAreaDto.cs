@@ -1,5 +1,4 @@
 using JaltaRen.SharedTypes.Enums;
-using JaltaRen.SharedTypes.Enums.ExceptionalAuthorization;
 using System;
 
 namespace JaltaRen.SharedTypes.DTO

@@ -6,6 +6,8 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum OperationModeTypeEnum
 	{
 		RealTime = 0,
-		Batch = 1
+		Batch = 1,
+		Customer = 2,
+		Terminal = 3
 	}
 }

@@ -7,6 +7,9 @@ namespace JaltaRen.SharedTypes.Enums
 	{
 		Disable = 0x2,
 		Deactivated = 0x04,
-		Activated = 0x05
+		Activated = 0x05,
+		Off = 6,
+		On = 7,
+		Throbbing = 8
 	}
 }

@@ -8,6 +8,10 @@ namespace JaltaRen.SharedTypes.Enums
 		Output1 = 0,
 		Output2 = 1,
 		Output3 = 2,
-		Output4 = 3
+		Output4 = 3,
+		Idle = 4,
+		Master = 5,
+		Physical = 6,
+		Virtual = 7
 	}
 }

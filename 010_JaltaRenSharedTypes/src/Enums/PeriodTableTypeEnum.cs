@@ -7,6 +7,11 @@ namespace JaltaRen.SharedTypes.Enums
     {
         Weekly = 0,
         Monthly = 1,
-        Other = 2
+        Other = 2,
+        Activated = 3,
+        Close = 4,
+        DateTime = 5,
+        Open = 6,
+        Variable = 7
     }
 }

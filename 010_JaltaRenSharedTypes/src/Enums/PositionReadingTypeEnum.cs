@@ -9,6 +9,16 @@ namespace JaltaRen.SharedTypes.Enums
 		RightSensor = 1,
 		Independent = 2,
 		DownSensor = 3,
-		UpSensor = 4		
+		UpSensor = 4,
+		Both = 5,
+		BothExternalAppSupport = 6,
+		BothWithEnabledSensorBiometric = 7,
+		External1InputBoth = 8,
+		ExternalInput = 9,
+		Facade = 10,
+		InternalInput = 11,
+		OnlyInside = 12,
+		OnlyInsideExternalAppSupport = 13,
+		OnlyOutside = 14
 	}
 }

@@ -10,6 +10,10 @@ namespace JaltaRen.SharedTypes.Enums
 		/// </summary>
 		ACPowerSupply = 0,
 		BatteryPowerSupply = 1,
-		NoBreak = 2
+		NoBreak = 2,
+		Battery = 3,
+		ExternalPowerSupply = 4,
+		Source = 5,
+		TensionFall = 6
 	}
 }

@@ -6,6 +6,9 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum PrinterCutTypeEnum
 	{
 		Partial = 0,
-		Total = 1
+		Total = 1,
+		Cut = 2,
+		Full = 3,
+		NoCut = 4
 	}
 }

@@ -7,6 +7,15 @@ namespace JaltaRen.SharedTypes.Enums
 	{
 		Short = 0,
 		Medium = 1,
-		Long = 2
+		Long = 2,
+		Brazilian = 3,
+		Large = 4,
+		Micropoint = 5,
+		OneLine = 6,
+		Progressive = 7,
+		Pure = 8,
+		Small = 9,
+		TotalCutting = 10,
+		TwoLines = 11
 	}
 }

@@ -6,6 +6,7 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum ProcessDataTypeEnum
 	{
 		Separator = 0,
-		Positional = 1
+		Positional = 1,
+		SeparatedBy = Separator
 	}
 }

@@ -6,6 +6,8 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum PulseDurationResetTypeEnum
 	{
 		NotStart = 0,
-		Start = 1
+		Start = 1,
+		DI = 2,
+		Relay = 3
 	}
 }

@@ -6,6 +6,8 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum PulseTypeEnum
 	{
 		Up = 0,
-		Down = 1
+		Down = 1,
+		Pulse = 2,
+		Timed = 3
 	}
 }

@@ -7,6 +7,10 @@ namespace JaltaRen.SharedTypes.Enums
 		/// </summary>
 		Indefined = 0,
 		OneFinger = 1,
-		TwoFinger = 2
+		TwoFinger = 2,
+		CD_PADRAO = 3,
+		One = 4,
+		Three = 5,
+		Two = 6
 	}
 }

@@ -9,6 +9,9 @@ namespace JaltaRen.SharedTypes.Enums
 		/// Opened is 0, so an unset value makes the signal start open.
 		/// </summary>
 		Opened = 0,
-		Short = 1
+		Short = 1,
+		Closed = 2,
+		NeutralOrOpen = 3,
+		Open = 4
 	}
 }

@@ -12,6 +12,9 @@ namespace JaltaRen.SharedTypes.Enums
 		/// <summary>
 		/// TODAS AS FACES E CREDENCIAIS
 		/// </summary>
-		AllAndCredential = 1
+		AllAndCredential = 1,
+		HardRemove = 2,
+		None = 3,
+		SoftRemove = 4
 	}
 }

@@ -7,6 +7,11 @@ namespace JaltaRen.SharedTypes.Enums
 	{
 		NeverTriggers = 0,
 		TriggersInViolation = 1,
-		TriggersInBlockedAccesses = 2
+		TriggersInBlockedAccesses = 2,
+		Alarm = 3,
+		NEVER_OPEN = 4,
+		OPEN_DENIED_ACCESS = 5,
+		OPEN_VIOLATION = 6,
+		SupervisionTime = 7
 	}
 }

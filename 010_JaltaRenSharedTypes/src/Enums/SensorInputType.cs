@@ -9,6 +9,8 @@ namespace JaltaRen.SharedTypes.Enums
 		/// Door is 0, so an unset value means a door sensor.
 		/// </summary>
 		Door = 0,
-		ReturnAccessCompleted = 1
+		ReturnAccessCompleted = 1,
+		Illuminate = 2,
+		NotIlluminate = 3
 	}
 }

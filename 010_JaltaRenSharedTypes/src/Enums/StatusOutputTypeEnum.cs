@@ -7,6 +7,9 @@ namespace JaltaRen.SharedTypes.Enums
 	{
 		Disabled = 0,
 		Activated = 1,
-		NotControlledBySoftware = 2
+		NotControlledBySoftware = 2,
+		Free = 3,
+		Free_Inverted = 4,
+		NonFree = 5
 	}
 }

@@ -7,6 +7,9 @@ namespace JaltaRen.SharedTypes.Enums
 	{
 		Input = 0,
 		Output = 100,
-		Expression = 200
+		Expression = 200,
+		AvailableConsult = Output,
+		LicenseAgreements = Expression,
+		UseConditions = Input
 	}
 }

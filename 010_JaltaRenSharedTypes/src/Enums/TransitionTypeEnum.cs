@@ -6,6 +6,8 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum TransitionTypeEnum
 	{
 		Up = 0,
-		Down = 1
+		Down = 1,
+		Activation = 2,
+		Deactivation = 3
 	}
 }

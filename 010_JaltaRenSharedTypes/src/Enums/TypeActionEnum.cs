@@ -6,6 +6,8 @@ namespace JaltaRen.SharedTypes.Enums
     public enum TypeActionEnum
     {
         Insert = 0,
-        Remove = 1
+        Remove = 1,
+        ReadCard = 2,
+        WriteCard = 3
     }
 }

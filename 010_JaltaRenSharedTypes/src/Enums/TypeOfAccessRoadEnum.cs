@@ -7,6 +7,9 @@ namespace JaltaRen.SharedTypes.Enums
     {
         Credential = 0,
         PIS = 1,
-        CPF = 2
+        CPF = 2,
+        AccessInROb = 3,
+        AccessLiberated = 4,
+        AccessRestrict = 5
     }
 }

@@ -6,6 +6,8 @@ namespace JaltaRen.SharedTypes.Enums
 	public enum ViolationSensorType
 	{
 		Closed = 0,
-		Open = 1
+		Open = 1,
+		DoorSensor = 2,
+		TamperSensor = 3
 	}
 }

@@ -6,7 +6,7 @@ namespace JaltaRen.SharedTypes.Helper
     /// <summary>
     /// Classe responsável por carregar os dicionários de propriedades.
     /// </summary>
-    public class BridgeDictionary
+    public partial class BridgeDictionary
     {
         /// <summary>
         /// Carrega o dicionário de parâmetros do protocol.

@@ -1,0 +1,27 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Values are numbered in order; no caller reads them as device codes.
+    /// </summary>
+    public enum CheckerTypeEnum
+    {
+        BiometryRequired = 0,
+        Contact = 1,
+        Disable = 2,
+        DisableTemporarily = 3,
+        ElectricalFeedback = 4,
+        Enable = 5,
+        FacialAndBiometryRequired = 6,
+        FacialRequired = 7,
+        ModuleEleven = 8,
+        ModuleTen = 9,
+        NoChecking = 10,
+        Prox = 11,
+        SemVerificador = 12,
+        SIGNAL = 13,
+        TIMER = 14,
+        VerificadorModulo10 = 15,
+        VerificadorModulo11 = 16,
+        Waken = 17
+    }
+}

@@ -1,0 +1,12 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Values are numbered in order; no caller reads them as device codes.
+    /// </summary>
+    public enum CommunicationManagerTypeEnum
+    {
+        Client = 0,
+        ExportAndImport = 1,
+        Server = 2
+    }
+}

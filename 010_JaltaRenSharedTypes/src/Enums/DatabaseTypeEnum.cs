@@ -1,0 +1,9 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Values are numbered in order; no caller reads them as device codes.
+    /// </summary>
+    public enum DatabaseTypeEnum
+    {
+    }
+}

@@ -1,0 +1,34 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Values are numbered in order; no caller reads them as device codes.
+    /// </summary>
+    public enum EncryptionTypeEnum
+    {
+        None = 0,
+        AES128 = 1,
+        AES256 = 2,
+        Compatibility = 3,
+        Default = 4,
+        Disabled = 5,
+        EightDigits = 6,
+        Encrypted = 7,
+        EncryptionHasNoEffect = 8,
+        Hidden1 = 9,
+        Hidden2 = 10,
+        NoEncrypted = 11,
+        NonEncripted = 12,
+        OSDPPattern = 13,
+        QRCode256 = 14,
+        QRCode512 = 15,
+        Standard1 = 16,
+        Standard2 = 17,
+        TDES = 18,
+        TED = 19,
+        TenDigits = 20,
+        TwelveDigits = 21,
+        Unecrypted = 22,
+        VigenereCipher_1x = 23,
+        VigenereCipher_1x100Times = 24
+    }
+}

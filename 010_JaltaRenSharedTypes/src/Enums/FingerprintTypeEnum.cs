@@ -1,0 +1,55 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Fingers 0 to 9 run right thumb to right pinky, then left thumb to left pinky (the Biopoint finger codes and the 0-9 finger list of the test tool); other spellings of a finger are aliases.
+    /// </summary>
+    public enum FingerprintTypeEnum
+    {
+        RightThumb = 0,
+        RightIndex = 1,
+        RightMiddle = 2,
+        RightRing = 3,
+        RightPinky = 4,
+        LeftThumb = 5,
+        LeftIndex = 6,
+        LeftMiddle = 7,
+        LeftRing = 8,
+        LeftPinky = 9,
+        SecondaryRightIndex = 10,
+        SecondaryLeftIndex = 11,
+        Unknown = 12,
+        Both = 13,
+        Edition4 = 14,
+        K14 = 15,
+        K14CB = 16,
+        K30 = 17,
+        LEFT_INDEX = LeftIndex,
+        LEFT_MIDDLE = LeftMiddle,
+        LEFT_PINKY = LeftPinky,
+        LEFT_RING = LeftRing,
+        LEFT_THUMB = LeftThumb,
+        LeftIndexFinger = LeftIndex,
+        LeftMiddleFinger = LeftMiddle,
+        LeftPinkyFinger = LeftPinky,
+        LeftRingFinger = LeftRing,
+        Lumidigm = 18,
+        MD5705 = 19,
+        None = 20,
+        ProBox = 21,
+        Right = 22,
+        RIGHT_INDEX = RightIndex,
+        RIGHT_MIDDLE = RightMiddle,
+        RIGHT_PINKY = RightPinky,
+        RIGHT_RING = RightRing,
+        RIGHT_THUMB = RightThumb,
+        RightAlternative = 23,
+        RightIndexFinger = RightIndex,
+        RightMiddleFinger = RightMiddle,
+        RightPinkyFinger = RightPinky,
+        RightRingFinger = RightRing,
+        Undefined = 24,
+        XM220z = 25,
+        ZKFP2 = 26,
+        ZKFP2_CB = 27
+    }
+}

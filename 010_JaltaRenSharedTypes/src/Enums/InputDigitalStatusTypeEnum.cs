@@ -1,0 +1,12 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Values are numbered in order; no caller reads them as device codes.
+    /// </summary>
+    public enum InputDigitalStatusTypeEnum
+    {
+        ConnectionError = 0,
+        SensorError = 1,
+        Triggered = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace JaltaRen.SharedTypes.Enums
+{
+    /// <summary>
+    /// Values are numbered in order; no caller reads them as device codes.
+    /// </summary>
+    public enum KeyTypeEnum
+    {
+        KeyA = 0,
+        KeyB = 1
+    }
+}
