@@ -34,7 +34,7 @@ namespace JaltaRen.SharedTypes.Enums
         Dyn_BioAccessM = 18,
         Dyn_BioPointI = Biopoint,
         Dyn_PointNet = 19,
-        FaceAccess = 20,
+        FaceAccess = XR_10,
         FacialAccessController = ControlIACC,
         Garvetra = ControlIACC,
         IDBox = Biopoint,
@@ -64,7 +64,7 @@ namespace JaltaRen.SharedTypes.Enums
         REP_P = 33,
         Repc = REPC,
         SecukeyPorta = 34,
-        SmartFace = 35,
+        SmartFace = ProtocolMB360,
         Standard = CollectionsPoint,
         Suprema = Biopoint,
         TCN = 36,
@@ -74,7 +74,7 @@ namespace JaltaRen.SharedTypes.Enums
         WIEGAND26 = 39,
         XR_10 = 40,
         XR_1000 = 41,
-        ZKAIPush = 42,
+        ZKAIPush = ProtocolZKAIPush,
         ZKTecoProLPR5000_G1 = 43
     }
 }
