@@ -375,7 +375,7 @@ namespace MonitorProveu
         /// Runs a terminal job on the form's thread for each terminal the command names (0 = all),
         /// or tells the workstations that communication is stopped.
         /// </summary>
-        void ExecutaNosTerminais(int iTerminal, Action<Equipamento> job)
+        void ExecutaNosTerminais(int iTerminal, Action<Equipamento> job, Action depois = null)
         {
             this.BeginInvoke((MethodInvoker)(() =>
             {
@@ -391,6 +391,7 @@ namespace MonitorProveu
                         job(ter);
                     }
                 }
+                if (depois != null) depois();
             }));
         }
 
@@ -443,22 +444,24 @@ namespace MonitorProveu
             else if (comando == Constantes.skt_ENVIA_DIGITAIS)
             {
                 int iTodosAlterados = strMsgRecebida.Length > 2 ? Ixveren.Functions.StrToIntDef(strMsgRecebida[2], 0) : 0;
+                List<string> campos = new List<string>();
                 ExecutaNosTerminais(iTerminal, ter =>
                 {
                     ServidorEstacoes.SendMessageToAllClients("11;Socilitação das digitais no terminal " + ter.vDadosTerminal.Codigo.ToString());
                     if (Tupa(ter)) ter.Envia_Remove_DigitaisProveu2(0, false, com);
                     else ter.Envia_Remove_DigitaisProveu(0, false, com);
-                });
-                if (iTodosAlterados == 0)
+                    if (!campos.Contains(ter.getCampoDigital())) campos.Add(ter.getCampoDigital());
+                }, () =>
                 {
-                    this.BeginInvoke((MethodInvoker)(() =>
+                    // The fingerprints sent (of the models of the terminals named) are no longer changed.
+                    if (iTodosAlterados != 0) return;
+                    FbConnection conn = Funcoes.NewFBConnection(this.vConfigBanco.StringConnection, this);
+                    foreach (string campo in campos)
                     {
-                        if (!this.Monitorando) return;
-                        FbConnection conn = Funcoes.NewFBConnection(this.vConfigBanco.StringConnection, this);
-                        Ixveren.Functions.ExecuteUpdate(ref conn, "UPDATE DIGITAIS SET ALTERADO = 'N' WHERE ALTERADO = 'S' AND (DIGITAL_VIRDI IS NOT NULL OR CAMA_PROVEU IS NOT NULL)");
-                        Ixveren.Functions.FinalizeConn(ref conn);
-                    }));
-                }
+                        Ixveren.Functions.ExecuteUpdate(ref conn, "UPDATE DIGITAIS SET ALTERADO = 'N' WHERE ALTERADO = 'S' AND " + campo + " IS NOT NULL");
+                    }
+                    Ixveren.Functions.FinalizeConn(ref conn);
+                });
             }
             else if (comando == Constantes.skt_REMOVE_DIGITAL_INATIVOS)
             {

@@ -263,6 +263,7 @@ namespace Proveu.Comunicador
                     }
                 }
             }
+            Console.WriteLine("Terminal " + Numero + ": " + Usuarios.Count + " usuario(s), " + Templates.Count + " cracha(s) com digitais, senha " + (Configuracao.ContainsKey("ParametrosGerais") && Configuracao["ParametrosGerais"].ContainsKey("SenhaEquipamento") ? Configuracao["ParametrosGerais"]["SenhaEquipamento"] : ""));
             return houve ? RETORNO_OK : SEM_ATUALIZACAO;
         }
 
@@ -297,6 +298,7 @@ namespace Proveu.Comunicador
             int r = Estado(false);
             if (r != RETORNO_OK) return r;
             lock (trava) Liberacoes.Add(new Liberacao { Sentido = sentido, Linha1 = linha1, Linha2 = linha2, Tempo = tempo });
+            Console.WriteLine("Terminal " + Numero + " display [" + linha1 + "|" + linha2 + "] sentido " + sentido);
             return RETORNO_OK;
         }
     }
