@@ -12,7 +12,7 @@ namespace JaltaRen.Communication.Common
         /// <summary>
         /// Removes the accents (diacritics) so the text fits the equipment's character set.
         /// </summary>
-        public static string RemoveAccents(string text)
+        public static string RemoveAccents(this string text)
         {
             if (string.IsNullOrEmpty(text))
                 return text;
@@ -30,7 +30,7 @@ namespace JaltaRen.Communication.Common
         /// Gives the text exactly the display length: longer text is cut, shorter text is filled
         /// with paddingChar on the given side.
         /// </summary>
-        public static string FormattingMessageToDisplay(string message, int length, char paddingChar, PadSideType padSide)
+        public static string FormattingMessageToDisplay(this string message, int length, char paddingChar, PadSideType padSide = PadSideType.Right)
         {
             message = message ?? string.Empty;
 

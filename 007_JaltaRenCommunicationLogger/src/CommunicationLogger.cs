@@ -45,7 +45,7 @@ namespace JaltaRen.Communication.Logger
         /// <param name="message">The text message </param>
         /// <param name="logProperties">The log message properties.</param>
         /// <param name="exception">The exception to log.</param>
-        public static void Log(string logName, LogType logType, string message, object logProperties, System.Exception exception)
+        public static void Log(string logName, LogType logType, string message, object logProperties = null, System.Exception exception = null)
         {
             var log = LogManager.GetLogger(logName);
 

@@ -964,6 +964,15 @@ namespace JaltaRen.Communication.Provider
             return messageEncode;
         }
 
+        // Face messages: the Biopoint sends none of them; AccessControllerProtocol overrides these.
+        public virtual string EncodeMessageData(RequestFaceData messageData) { return string.Empty; }
+        public virtual string EncodeMessageData(RequestListFacesData messageData) { return string.Empty; }
+        public virtual string EncodeMessageData(InsertRemoveFaceData messageData) { return string.Empty; }
+        public virtual string EncodeMessageData(RemoveAllFacesData messageData) { return string.Empty; }
+        public virtual string EncodeMessageData(ConfirmAnswerToTheFaceData messageData) { return string.Empty; }
+        public virtual void DecodeMessageData(FaceResponseData messageData, string data, char type) { }
+        public virtual void DecodeMessageData(EmptyNewFormatData messageData, string data, char type) { }
+
         /*Metodos do Parse/Decode*/
         /// <summary>
         /// Decodificar uma mensagem

@@ -264,7 +264,7 @@ namespace JaltaRen.Communication.Provider
             // writes back into the message data.
             if (messageData.DurationPulseInMilliseconds > 0x5f5e0ffL)
             {
-                messageData.DurationPulseInMilliseconds = 0x5f5e0ffL;
+                messageData.DurationPulseInMilliseconds = 0x5f5e0ff;
             }
             builder.Append(messageData.DurationPulseInMilliseconds.ToString().PadLeft(8, '0'));
             return Util.ConvertStringToBCD(builder.ToString());

@@ -1,7 +1,6 @@
 using JaltaRen.Communication.Messages;
 using JaltaRen.SharedTypes.Enums;
 using JaltaRen.SharedTypes.Util;
-using NHttp;
 using OpenCVObjectsDetect;
 using OpenCVObjectsDetect.Entities;
 using System;

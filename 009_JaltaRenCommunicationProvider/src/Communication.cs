@@ -5,6 +5,7 @@ namespace JaltaRen.Communication.Provider
     using System.ComponentModel;
     using System.Linq;
     using System.Threading;
+    using Common;
     using Common.EnumType;
     using Logger;
     using Messages;
@@ -504,6 +505,14 @@ namespace JaltaRen.Communication.Provider
             var handler = this.GetHandler(messageType);
 
             RaiseEvent(handler, error, cancelled, state, hardwareId, messageData, controlData);
+        }
+
+        /// <summary>
+        /// Raise an event with no control data
+        /// </summary>
+        protected void RaiseEvent(MessageType messageType, Exception error, bool cancelled, object state, int hardwareId, IMessageData messageData = null)
+        {
+            this.RaiseEvent(messageType, error, cancelled, state, hardwareId, messageData, null);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace JaltaRen.Communication.Provider
         public CommunicationCompletedEventArgs(Exception error, bool cancelled, object state,
                                                     int communicationId, int hardwareId,
                                                     IMessageData messageData,
-                                                    ControlData controlData)
+                                                    ControlData controlData = null)
             : base(error, cancelled, state)
         {
             this.CommunicationId = communicationId;

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JaltaRen.Communication.Messages;
-using JaltaRen.Communication.Provider.CommunicationsLPR;
-using JaltaRen.Communication.Provider.WatchCommProvider;
+using MessageData = JaltaRen.Communication.Messages.MessageData;
+using ValueObject = JaltaRen.Communication.Messages.ValueObject;
 using JaltaRen.Communication.Provider.ZKAIPush;
 using JaltaRen.SharedTypes.Enums;
 

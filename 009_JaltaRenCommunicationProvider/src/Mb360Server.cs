@@ -5,6 +5,7 @@ namespace JaltaRen.Communication.Provider
     using JaltaRen.SharedTypes.Helper;
     using JaltaRen.Communication.Provider.SmartFace;
     using JaltaRen.Communication.Provider.ZKAIPush;
+    using CommandTypeEnum = JaltaRen.Communication.Provider.ZKAIPush.CommandTypeEnum;
     using JaltaRen.SharedTypes.Enums;
     using System;
     using System.Collections.Generic;

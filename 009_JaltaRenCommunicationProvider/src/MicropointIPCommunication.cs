@@ -1,5 +1,4 @@
 using JaltaRen.Communication.Common.EnumType;
-using JaltaRen.Communication.Common.Error;
 using JaltaRen.Communication.Common.Resources;
 using JaltaRen.Communication.Entities;
 using JaltaRen.Communication.Messages;

@@ -7,7 +7,6 @@ using JaltaRen.Communication.Common;
 using JaltaRen.Communication.Common.EnumType;
 using JaltaRen.Communication.Messages;
 using JaltaRen.SharedTypes.Enums;
-using JaltaRen.Communication.Common.LoggerProvider;
 
 namespace JaltaRen.Communication.Provider
 {

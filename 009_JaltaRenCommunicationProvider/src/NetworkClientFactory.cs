@@ -17,14 +17,15 @@ namespace JaltaRen.Communication.Provider
                 case CommunicationTypeEnum.NetworkRs232:
                     // For a serial line the configured host is used as the port name.
                     client = new SerialClient(
-                        portName: config.Host,
-                        portRate: config.NetworkRate,
+                        host: config.Host,
+                        networkRate: config.NetworkRate,
                         parityType: config.ParityType,
-                        databitNumber: config.DataBits,
+                        dataBits: config.DataBits,
                         stopBitsType: config.StopBitsType
                     );
                     break;
                 case CommunicationTypeEnum.NetworkRj45:
+                case CommunicationTypeEnum.TCP: // TCP/IP (see CommunicationConfig.NetworkType)
                     // A network connection always uses port 3000; no port is read from the config.
                     client = new SocketClient(
                         config.Host,

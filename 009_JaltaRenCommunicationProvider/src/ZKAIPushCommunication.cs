@@ -1,9 +1,7 @@
-using JaltaRen.Communication.Common.DTO;
 using JaltaRen.Communication.Common.EnumType;
 using JaltaRen.Communication.Common.Resources;
 using JaltaRen.Communication.Entities.DTO;
 using JaltaRen.Communication.Messages;
-using JaltaRen.Communication.Messages.Enums;
 using JaltaRen.Communication.Provider.SmartFace;
 using JaltaRen.Communication.Provider.ZKAIPush;
 using JaltaRen.SharedTypes.Enums;
@@ -14,7 +12,6 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using WatchComm;
 using Logger = JaltaRen.Communication.Logger;
 
 namespace JaltaRen.Communication.Provider
