@@ -71,7 +71,7 @@ namespace ConfigBrivevan
             this.comboBoxVerificador2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxVerificador2.Enabled = false;
             this.comboBoxVerificador2.FormattingEnabled = true;
-            this.comboBoxVerificador2.IxverenlHeight = false;
+            this.comboBoxVerificador2.IntegralHeight = false;
             this.comboBoxVerificador2.Items.AddRange(new object[] {
             "Nenhum verificador",
             "10",
@@ -85,7 +85,7 @@ namespace ConfigBrivevan
             // 
             this.comboBoxVerificador1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxVerificador1.FormattingEnabled = true;
-            this.comboBoxVerificador1.IxverenlHeight = false;
+            this.comboBoxVerificador1.IntegralHeight = false;
             this.comboBoxVerificador1.Items.AddRange(new object[] {
             "Nenhum verificador"});
             this.comboBoxVerificador1.Location = new System.Drawing.Point(224, 178);

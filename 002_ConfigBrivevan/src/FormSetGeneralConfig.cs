@@ -523,7 +523,7 @@ namespace ConfigBrivevan
             this.comboBoxAcionamentoSegundoRele.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAcionamentoSegundoRele.DropDownWidth = 377;
             this.comboBoxAcionamentoSegundoRele.FormattingEnabled = true;
-            this.comboBoxAcionamentoSegundoRele.IxverenlHeight = false;
+            this.comboBoxAcionamentoSegundoRele.IntegralHeight = false;
             this.comboBoxAcionamentoSegundoRele.Items.AddRange(new object[] {
             "Nunca aciona",
             "Aciona em violação",
@@ -555,7 +555,7 @@ namespace ConfigBrivevan
             // 
             this.comboBoxAcessoSaida.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAcessoSaida.FormattingEnabled = true;
-            this.comboBoxAcessoSaida.IxverenlHeight = false;
+            this.comboBoxAcessoSaida.IntegralHeight = false;
             this.comboBoxAcessoSaida.Items.AddRange(new object[] {
             "Consulta lista, só cartão",
             "Consulta lista, cartão e senha",
@@ -584,7 +584,7 @@ namespace ConfigBrivevan
             // 
             this.comboBoxAcessoEntrada.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAcessoEntrada.FormattingEnabled = true;
-            this.comboBoxAcessoEntrada.IxverenlHeight = false;
+            this.comboBoxAcessoEntrada.IntegralHeight = false;
             this.comboBoxAcessoEntrada.Items.AddRange(new object[] {
             "Consulta lista, só cartão",
             "Consulta lista, cartão e senha",
@@ -614,7 +614,7 @@ namespace ConfigBrivevan
             this.comboBoxTipoAcionamento.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTipoAcionamento.DropDownWidth = 377;
             this.comboBoxTipoAcionamento.FormattingEnabled = true;
-            this.comboBoxTipoAcionamento.IxverenlHeight = false;
+            this.comboBoxTipoAcionamento.IntegralHeight = false;
             this.comboBoxTipoAcionamento.Location = new System.Drawing.Point(22, 40);
             this.comboBoxTipoAcionamento.Name = "comboBoxTipoAcionamento";
             this.comboBoxTipoAcionamento.Size = new System.Drawing.Size(377, 23);

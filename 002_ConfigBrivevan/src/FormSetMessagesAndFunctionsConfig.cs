@@ -404,7 +404,7 @@ namespace ConfigBrivevan
             // 
             this.comboBoxCodigoMensagem.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxCodigoMensagem.FormattingEnabled = true;
-            this.comboBoxCodigoMensagem.IxverenlHeight = false;
+            this.comboBoxCodigoMensagem.IntegralHeight = false;
             this.comboBoxCodigoMensagem.Location = new System.Drawing.Point(30, 139);
             this.comboBoxCodigoMensagem.Name = "comboBoxCodigoMensagem";
             this.comboBoxCodigoMensagem.Size = new System.Drawing.Size(151, 23);

@@ -2822,7 +2822,7 @@ namespace ConfigBrivevan
             this.comboBoxComandos.DisplayMember = "1";
             this.comboBoxComandos.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxComandos.FormattingEnabled = true;
-            this.comboBoxComandos.IxverenlHeight = false;
+            this.comboBoxComandos.IntegralHeight = false;
             this.comboBoxComandos.ItemHeight = 15;
             this.comboBoxComandos.Location = new System.Drawing.Point(10, 35);
             this.comboBoxComandos.Name = "comboBoxComandos";
