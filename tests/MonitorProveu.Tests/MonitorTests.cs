@@ -193,12 +193,12 @@ namespace MonitorProveu.Tests
         static string Ultimo(string tabela, int codAluno) =>
             (string)Monitor.Scalar("SELECT FIRST 1 STATUS FROM " + tabela + " WHERE CODALUNO = " + codAluno + " ORDER BY ID DESC");
 
-        int Processa(string cracha)
+        int Processa(string cracha, string sentido = "E")
         {
             Equipamento ter = m.Form.GetEquipamento(2);
             ter.LimpaDadosAcesso();
             ter.vDadosAcesso.Cracha = cracha;
-            ter.vDadosAcesso.Sentido = "E";
+            ter.vDadosAcesso.Sentido = sentido;
             FbConnection conn = MonitorBrivevan.Funcoes.NewFBConnection(m.Form.vConfigBanco.StringConnection, m.Form);
             Ixveren.RespostaCatraca r = new Ixveren.RespostaCatraca();
             string descsentido;
@@ -215,6 +215,9 @@ namespace MonitorProveu.Tests
             Assert.Equal("L", Ultimo("GYMPASS_ACESSO", 3));
             Assert.Equal(19, Processa("0000000000002002"));
             Assert.Equal("B", Ultimo("GYMPASS_ACESSO", 4));
+            int checagens = Monitor.Count("GYMPASS_ACESSO WHERE CODALUNO = 4");
+            Assert.Equal(0, Processa("0000000000002002", "S"));
+            Assert.Equal(checagens, Monitor.Count("GYMPASS_ACESSO WHERE CODALUNO = 4"));
         }
 
         [Fact]
