@@ -38,7 +38,7 @@ namespace JaltaRen.Communication.Provider
         private Timer _collectTimer;
         private Timer _collectFingerPrintTimer;
         private Timer _rtLogTimer;
-        private MessageType _currentRequestType;
+        private MessageType _currentRequestType = MessageType.Empty;
         private IMessageData _currentMessageData;
         private EmptyData _emptyData;
         private ListType _currentListRequestType;
