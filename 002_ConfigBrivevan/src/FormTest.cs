@@ -2122,7 +2122,7 @@ namespace ConfigBrivevan
                     // Starts false. Only btnConectar_Click sets it true, after AddCommunication
                     // accepts this configuration.
                     _configListCommunicationStatus.Add(config.Id, false);
-                    gridEquipamento.Rows.Add(new object[] { config.Id, _hardwareId, cbTipoEquipamento.Text, remota, txtEndereco.Text, 0, true });
+                    gridEquipamento.Rows.Add(new object[] { config.Id, _hardwareId, cbTipoEquipamento.Text, remota, txtEndereco.Text });
                 }
             }
         }

@@ -181,7 +181,7 @@ namespace JaltaRen.Communication.Provider
         {
             switch (message.Type)
             {
-                case MessageType.Ack:
+                case MessageType.Empty:
 
                     if (this._currentRequestType == MessageType.LogoffUser)
                         _currentRequestType = MessageType.NoActivity;

@@ -146,10 +146,10 @@ namespace JaltaRen.Communication.Provider
             _decodeMessageTypeMapping.Add('B', MessageType.StatusResponse);
             _decodeMessageTypeMapping.Add('C', MessageType.Empty);
 
-            _decodeMessageTypeMapping.Add('`', MessageType.Ack);
-            _decodeMessageTypeMapping.Add('a', MessageType.Ack);
+            _decodeMessageTypeMapping.Add('`', MessageType.Result);
+            _decodeMessageTypeMapping.Add('a', MessageType.Result);
             _decodeMessageTypeMapping.Add('b', MessageType.NotAck);
-            _decodeMessageTypeMapping.Add('c', MessageType.Ack);
+            _decodeMessageTypeMapping.Add('c', MessageType.Result);
             _decodeMessageTypeMapping.Add('d', MessageType.Fingerprint);
             _decodeMessageTypeMapping.Add('q', MessageType.DuplicatedFingerprint);
             _decodeMessageTypeMapping.Add('r', MessageType.NoAck);

@@ -183,7 +183,7 @@ namespace JaltaRen.Communication.Common.EnumType
         InquireFingerprintForAuthorizer = 171,
         KeystrokeDataRequest = 172,
         LockLockerRequest = 173,
-        LogoffUser = 174,
+        LogoffUser = Ack,
         NoAck = 175,
         NotAddCredential = 176,
         NotRemoveCredential = 177,

@@ -9,7 +9,7 @@ namespace JaltaRen.Communication.Common.EnumType
         Error,
         Wait,
         PartialProcess,
-        Ack = 4,
+        Ack = Success,
         AckWithData = 5,
         AckWithoutData = 6,
         Busy = 7,
