@@ -676,11 +676,21 @@ namespace org.cesar.dmplight.watchComm.impl
             }
             var id = new List<byte>();
             int b;
-            while ((b = client.GetStream().ReadByte()) >= 0 && b != '\n')
+            try
             {
-                id.Add((byte)b);
+                while ((b = client.GetStream().ReadByte()) >= 0 && b != '\n')
+                {
+                    id.Add((byte)b);
+                }
             }
-            var watchId = short.Parse(System.Text.Encoding.ASCII.GetString(id.ToArray()).Trim());
+            catch (System.IO.IOException)
+            {
+            }
+            if (!short.TryParse(System.Text.Encoding.ASCII.GetString(id.ToArray()).Trim(), out var watchId))
+            {
+                client.Close(); // not a device
+                return;
+            }
             watchConnectEvent?.Invoke(watchId, client);
             watchFaceConnectEvent?.Invoke(watchId, new TCPComm(client));
         }
