@@ -8,11 +8,11 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using Ini;
 using Ixveren;
+using Functions = Ixveren.Functions;
 using JaltaRen.Communication.Common;
 using JaltaRen.Communication.Common.EnumType;
 using JaltaRen.Communication.Messages;
 using JaltaRen.Communication.Provider;
-using JaltaRen.Communication.Provider.Sdk.BioIp_MpXp;
 using JaltaRen.SharedTypes.Enums;
 using SocketMgr;
 
