@@ -13,8 +13,9 @@ using Xunit;
 namespace WatchComm.Tests
 {
     /// <summary>
-    /// Each device family's own Communication class against a device on 127.0.0.1 (the WatchComm
-    /// stand-in: the TCP peer accepts the link, the device's memory answers).
+    /// Each device family's own Communication class against a device on the loopback (the WatchComm
+    /// stand-in: the TCP peer accepts the link, the device's memory answers). Each test has its own
+    /// 127.0.3.x address, as the drivers' ports are fixed (3000, 4370) and other stand-ins use 3000.
     /// </summary>
     public class DeviceFamilyTests
     {
@@ -22,9 +23,9 @@ namespace WatchComm.Tests
         public void PrintPointRepCCollectsTheMarkWithTheClockAndZoneItWasGiven()
         {
             var cpf = "529" + DateTime.Now.Ticks % 100000000;
-            using (var device = new DeviceSide(3000))
+            using (var device = new DeviceSide("127.0.3.1", 3000))
             {
-                var com = new PrintPointCommunication(Config(ProtocolTypeEnum.Repc));
+                var com = new PrintPointCommunication(Config(ProtocolTypeEnum.Repc, "127.0.3.1"));
                 var records = Collect(h => com.CollectRecord += h);
                 Connect(com, device);
 
@@ -32,7 +33,7 @@ namespace WatchComm.Tests
                 var done = Collect(h => com.SetDateTimeDSTCompleted += h);
                 com.SetDateTimeDST(1, new SetDateTimeDSTData { CurrentDate = clock, GmtTimeZone = -3 });
                 Assert.Null(Take(done).Error);
-                WatchDevice.Of("127.0.0.1:3000").Mark(cpf);
+                WatchDevice.Of("127.0.3.1:3000").Mark(cpf);
 
                 var record = Take(records, x => ((CollectRecordData)x.MessageData).Records[0].DocumentNumber == cpf);
                 var vo = ((CollectRecordData)record.MessageData).Records[0];
@@ -46,13 +47,13 @@ namespace WatchComm.Tests
         public void MiniPrintCollectsEachMarkOnceWithItsNsr()
         {
             var pis = "120" + DateTime.Now.Ticks % 100000000;
-            using (var device = new DeviceSide(3000))
+            using (var device = new DeviceSide("127.0.3.2", 3000))
             {
-                var com = new MiniPrintCommunication(Config(ProtocolTypeEnum.MINIPRINT_JALTAREN_IACC));
+                var com = new MiniPrintCommunication(Config(ProtocolTypeEnum.MINIPRINT_JALTAREN_IACC, "127.0.3.2"));
                 var records = Collect(h => com.CollectRecord += h);
                 Connect(com, device);
 
-                var memory = WatchDevice.Of("127.0.0.1:3000");
+                var memory = WatchDevice.Of("127.0.3.2:3000");
                 memory.Mark(pis);
                 memory.Mark(pis);
 
@@ -67,9 +68,9 @@ namespace WatchComm.Tests
         [Fact]
         public void InBioListsTheFingerprintsSentWithThePersonsCard()
         {
-            using (var device = new DeviceSide(4370))
+            using (var device = new DeviceSide("127.0.3.3", 4370))
             {
-                var config = Config(ProtocolTypeEnum.Inbio);
+                var config = Config(ProtocolTypeEnum.Inbio, "127.0.3.3");
                 config.CommunicationTimeout = 200;
                 var com = new InBioCommuncation(config);
                 Connect(com, device);
@@ -95,9 +96,9 @@ namespace WatchComm.Tests
             return ((CollectRecordData)e.MessageData).Records[0].DocumentNumber;
         }
 
-        private static CommunicationConfig Config(ProtocolTypeEnum type)
+        private static CommunicationConfig Config(ProtocolTypeEnum type, string host)
         {
-            var config = new CommunicationConfig { Id = 1, HardwareType = type, NetworkType = CommunicationTypeEnum.Tcp, Host = "127.0.0.1", OperationTimeout = 200 };
+            var config = new CommunicationConfig { Id = 1, HardwareType = type, NetworkType = CommunicationTypeEnum.Tcp, Host = host, OperationTimeout = 200 };
             config.HardwareConfigs.Add(new HardwareConfig { Id = 1, TimeoutCollect = 1000 });
             return config;
         }
@@ -130,15 +131,15 @@ namespace WatchComm.Tests
             throw new TimeoutException("No event");
         }
 
-        /// <summary>The device's end of the TCP link on 127.0.0.1.</summary>
+        /// <summary>The device's end of the TCP link.</summary>
         private sealed class DeviceSide : IDisposable
         {
             private readonly TcpListener _listener;
             private readonly List<TcpClient> _clients = new List<TcpClient>();
 
-            public DeviceSide(int port)
+            public DeviceSide(string ip, int port)
             {
-                _listener = new TcpListener(IPAddress.Loopback, port);
+                _listener = new TcpListener(IPAddress.Parse(ip), port);
                 _listener.Start();
             }
 
