@@ -1,7 +1,9 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Members with another spelling of the same item are aliases with its value.
+    /// Members with another spelling of the same item are aliases with its value. TCP_IP_Client and
+    /// TCP_IP_Server are Tcp: AddCommunication starts the LPR and push listeners only for Tcp, while
+    /// the CameraLPR and ZKAIPush drivers accept only TCP_IP_Client and TCP_IP_Server.
     /// </summary>
     public enum CommunicationTypeEnum
     {
@@ -12,7 +14,7 @@ namespace JaltaRen.SharedTypes.Enums
         TCP = 4,
         Tcp = TCP,
         TCP_IP = 5,
-        TCP_IP_Client = 6,
-        TCP_IP_Server = 7
+        TCP_IP_Client = TCP,
+        TCP_IP_Server = TCP
     }
 }

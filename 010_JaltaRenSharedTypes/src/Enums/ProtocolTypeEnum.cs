@@ -75,6 +75,6 @@ namespace JaltaRen.SharedTypes.Enums
         XR_10 = 40,
         XR_1000 = 41,
         ZKAIPush = ProtocolZKAIPush,
-        ZKTecoProLPR5000_G1 = 43
+        ZKTecoProLPR5000_G1 = CameraLpr // the name CameraLPRServer tests for the family the factory builds as CameraLpr
     }
 }
