@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
+using JaltaRen.Communication.Common.EnumType;
 using JaltaRen.Communication.Messages;
 using JaltaRen.Communication.Messages.ValueObject;
 using JaltaRen.Communication.Provider;
+using JaltaRen.Communication.Provider.SmartFace;
 using JaltaRen.SharedTypes.Enums;
 using Xunit;
 
@@ -66,6 +70,56 @@ namespace ServerFamilies.Tests
             }
         }
 
+        [Fact]
+        public void ZKAIPushTerminalAnswersInquireStatusAndPushesAnAccess()
+        {
+            var config = Config(42, ProtocolTypeEnum.ZKAIPush, FreePort());
+            config.SerialNumber = "ZK42";
+            config.SerialNumberAndMb360Object.Add("ZK42", new Mb360Object { Id = 42, swKeepAliveTimeout = new Stopwatch() });
+            var connected = Collect(h => Provider.ConnectCompleted += h, h => Provider.ConnectCompleted -= h);
+            var status = Collect(h => Provider.InquireStatusCompleted += h, h => Provider.InquireStatusCompleted -= h);
+            var records = Collect(h => Provider.CollectRecord += h, h => Provider.CollectRecord -= h);
+            try
+            {
+                Assert.True(Provider.AddCommunication(config));
+                using (var device = new PushDevice(config.PortListenerByServer, "ZK42"))
+                {
+                    device.Request("GET", "cdata?options=all", "");
+                    Assert.Equal(42, Take(connected.Item1).CommunicationId);
+
+                    Provider.InquireStatus(42, 42);
+                    foreach (var line in device.Request("GET", "getrequest", "").Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        var id = line.Split(':')[1];
+                        if (line.Contains("DATA COUNT user") && !line.Contains("Privilege"))
+                            device.Request("POST", "querydata?type=count&cmdid=" + id + "&tablename=user&count=7", "");
+                        if (line.Contains("GET OPTIONS"))
+                            device.Request("POST", "querydata?type=options&cmdid=" + id, "~SerialNumber=ZK42,FirmVer=ZAM180-2.1,~MaxUserCount=3000");
+                        device.Request("POST", "devicecmd", "ID=" + id + "&Return=0&CMD=DATA");
+                    }
+                    var answer = (StatusResponseData)Take(status.Item1).MessageData;
+                    Assert.Equal("ZAM180-2.1", answer.FirmwareVersion);
+                    Assert.Equal(7, answer.PersonOccupation);
+                    Assert.Equal(3000, answer.PersonCapacity);
+
+                    device.Request("POST", "cdata?table=rtlog", "time=2026-12-13 22:30:05\tpin=1234\tcardno=0\tevent=15\tinoutstatus=0\tverifytype=1\tmaskflag=1\ttemperature=36.5");
+                    var record = ((CollectRecordData)Take(records.Item1).MessageData).Records[0];
+                    Assert.Equal("1234", record.DocumentNumber);
+                    Assert.Equal(new DateTime(2026, 12, 13, 22, 30, 5), record.AccessDateTime);
+                    Assert.Equal(AccessEventType.AccessGranted, record.AccessEvent);
+                    Assert.Equal(36.5m, record.Temperature);
+                }
+            }
+            finally
+            {
+                Provider.ListenerStop(config);
+                Provider.RemoveCommunication(config.Id);
+                connected.Item2();
+                status.Item2();
+                records.Item2();
+            }
+        }
+
         private static CommunicationConfig Config(int id, ProtocolTypeEnum type, int port)
         {
             var config = new CommunicationConfig
@@ -105,6 +159,42 @@ namespace ServerFamilies.Tests
             CommunicationCompletedEventArgs e;
             Assert.True(events.TryTake(out e, 5000), "no event within 5 s");
             return e;
+        }
+    }
+
+    /// <summary>A push terminal's side: HTTP requests to /iclock/... on one kept-alive connection.</summary>
+    internal sealed class PushDevice : IDisposable
+    {
+        private readonly TcpClient _client = new TcpClient();
+        private readonly string _serialNumber;
+
+        public PushDevice(int port, string serialNumber)
+        {
+            _client.Connect("127.0.0.1", port);
+            _serialNumber = serialNumber;
+        }
+
+        public string Request(string method, string api, string body)
+        {
+            var path = "/iclock/" + api + (api.Contains("?") ? "&" : "?") + "SN=" + _serialNumber;
+            var bytes = Encoding.UTF8.GetBytes(body);
+            var head = Encoding.ASCII.GetBytes(method + " " + path + " HTTP/1.1\r\nHost: 127.0.0.1\r\nContent-Length: " + bytes.Length + "\r\n\r\n");
+            var stream = _client.GetStream();
+            stream.Write(head, 0, head.Length);
+            stream.Write(bytes, 0, bytes.Length);
+            var header = new StringBuilder();
+            while (!header.ToString().EndsWith("\r\n\r\n"))
+                header.Append((char)stream.ReadByte());
+            var length = int.Parse(Regex.Match(header.ToString(), @"Content-Length: (\d+)").Groups[1].Value);
+            var answer = new byte[length];
+            for (int read = 0; read < length;)
+                read += stream.Read(answer, read, length - read);
+            return Encoding.UTF8.GetString(answer);
+        }
+
+        public void Dispose()
+        {
+            _client.Close();
         }
     }
 }
