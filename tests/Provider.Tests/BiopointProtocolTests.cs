@@ -59,8 +59,8 @@ namespace Provider.Tests
 
             BaseMessage message = protocol.DecodeMessage(Frame('`', (char)128, ""));
 
-            Assert.NotNull(message);
-            Assert.Equal(MessageType.Ack, message.Type);
+            var result = Assert.IsType<ResultData>(message.Data);
+            Assert.Equal(ResultStatusType.Ack, result.Status);
         }
 
         [Fact]
