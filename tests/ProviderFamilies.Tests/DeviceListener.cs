@@ -15,7 +15,9 @@ namespace ProviderFamilies.Tests
     public sealed class DeviceListener : IDisposable
     {
         public const int Port = 3000;
-        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, Port);
+        /// <summary>127.0.0.1, or another loopback address in JR_DEVICE_HOST while a long-running device holds 127.0.0.1:3000.</summary>
+        public static readonly string Host = Environment.GetEnvironmentVariable("JR_DEVICE_HOST") ?? "127.0.0.1";
+        private readonly TcpListener listener = new TcpListener(IPAddress.Parse(Host), Port);
         private TcpClient client;
         private NetworkStream stream;
 
@@ -33,7 +35,7 @@ namespace ProviderFamilies.Tests
         public void Accept(int timeout = 10000)
         {
             var accept = listener.AcceptTcpClientAsync();
-            Assert.True(accept.Wait(timeout), "no connection on 127.0.0.1:" + Port);
+            Assert.True(accept.Wait(timeout), "no connection on " + Host + ":" + Port);
             client = accept.Result;
             stream = client.GetStream();
             stream.ReadTimeout = timeout;
