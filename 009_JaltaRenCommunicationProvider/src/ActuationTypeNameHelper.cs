@@ -53,9 +53,9 @@ namespace JaltaRen.Communication.Provider
     {
         private static readonly Dictionary<CheckerTypeEnum, string> _genericMapping = new Dictionary<CheckerTypeEnum, string>()
         {
-            { CheckerTypeEnum.Enable, "Habilitado" },
-            { CheckerTypeEnum.DisableTemporarily, "Desabilitado temporariamente" },
-            { CheckerTypeEnum.Disable, "Desabilitado" },
+            { CheckerTypeEnum.SemVerificador, "Sem verificador" },
+            { CheckerTypeEnum.VerificadorModulo11, "Verificador módulo 11" },
+            { CheckerTypeEnum.VerificadorModulo10, "Verificador módulo 10" },
         };
 
         /// <summary>

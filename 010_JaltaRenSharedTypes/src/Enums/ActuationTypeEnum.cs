@@ -1,24 +1,24 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Values are numbered in order; no caller reads them as device codes.
+    /// Values are numbered in order; the names the 002 dialogs use are aliases of the names the protocol helpers map to device codes.
     /// </summary>
     public enum ActuationTypeEnum
     {
         None = 0,
-        AcionamentoComFimDeCursoPassagemIndevida = 1,
-        AcionamentoComFimDeCursoPassagemReversa = 2,
-        AcionamentoComSensoresConvergentes = 3,
-        AcionamentoComSensoresConvergentesIntercalados = 4,
-        AcionamentoComSensoresConvergentesInvResetaContagem = 5,
-        AcionamentoComSensoresDeIntercalamentoComResetDeContagem = 6,
-        AcionamentoComSensoresDuplaEntradaIndevidaNegado = 7,
-        AcionamentoComSensoresDuplaEntradaIndevidaXOR = 8,
-        AcionamentoComSensoresDuplaEntradaReversaNegado = 9,
-        AcionamentoComSensoresDuplaEntradaReversaXOR = 10,
-        AcionamentoContinuo = 11,
-        AcionamentoPulso = 12,
-        AcionamentoPulsoContinuo = 13,
+        AcionamentoComFimDeCursoPassagemIndevida = EntranceTurnstile,
+        AcionamentoComFimDeCursoPassagemReversa = DoorLockWithSensor,
+        AcionamentoComSensoresConvergentes = ExitTurnstile,
+        AcionamentoComSensoresConvergentesIntercalados = BidirectionalTurnstileDirectionDependingOnReader,
+        AcionamentoComSensoresConvergentesInvResetaContagem = DoorLockWithSafeWithoutSensor,
+        AcionamentoComSensoresDeIntercalamentoComResetDeContagem = DoorLockWithSafeWithSensor,
+        AcionamentoComSensoresDuplaEntradaIndevidaNegado = TurnstileWithSafeAndTwoReaders,
+        AcionamentoComSensoresDuplaEntradaIndevidaXOR = TurnstileWithSafeAndThreeReaders,
+        AcionamentoComSensoresDuplaEntradaReversaNegado = BidirectionalTurnstileDirectionDependingOnCardPassage,
+        AcionamentoComSensoresDuplaEntradaReversaXOR = BidirectionalTurnstileDirectionNotDependingOnReader,
+        AcionamentoContinuo = None,
+        AcionamentoPulso = DoorLockWithoutSensor,
+        AcionamentoPulsoContinuo = DoubleDoorLock,
         BidirectionalTurnstile = 14,
         BidirectionalTurnstileDirectionDependingOnCardPassage = 15,
         BidirectionalTurnstileDirectionDependingOnReader = 16,
@@ -37,7 +37,7 @@ namespace JaltaRen.SharedTypes.Enums
         ExitTurnstile = 29,
         NoneWithSafe = 30,
         Pulse = 31,
-        SemDefinicao = 32,
+        SemDefinicao = EntranceTurnstileWithFreeExit,
         Switch = 33,
         TurnstileWithSafeAndThreeReaders = 34,
         TurnstileWithSafeAndTwoReaders = 35,

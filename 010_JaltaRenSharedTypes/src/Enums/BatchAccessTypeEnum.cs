@@ -1,7 +1,7 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Values are numbered in order; no caller reads them as device codes.
+    /// Values are numbered in order; the names the 002 dialogs use are aliases of the names the protocol helpers map to device codes.
     /// </summary>
     public enum BatchAccessTypeEnum
     {
@@ -9,16 +9,16 @@ namespace JaltaRen.SharedTypes.Enums
         AccessGrantedWithoutRegister = 1,
         AccessGrantedWithRegisterDeniedWhenFull = 2,
         AccessGrantedWithRegisterGrantedWhenFull = 3,
-        AcessoBloqueado = 4,
-        AcessoLiberadoSemRegistro = 5,
-        AcessoLiberadoSemRegistroECartaoEDigitalComSaidaComSenhaSeHouver = 6,
+        AcessoBloqueado = AccessDenied,
+        AcessoLiberadoSemRegistro = AccessGrantedWithoutRegister,
+        AcessoLiberadoSemRegistroECartaoEDigitalComSaidaComSenhaSeHouver = InquireCredentialListAndCheckFingeprintIfExists,
         BatchAccess = 7,
         BlockAllCredentials = 8,
         BlockedAccess = 9,
-        ConsultaListaECartaoComSenha = 10,
-        ConsultaListaECartaoComSenhaEDigital = 11,
-        ConsultaListaECartaoEDigitalComSaidaComSenhaObrigatoria = 12,
-        ConsultaListaSoCartao = 13,
+        ConsultaListaECartaoComSenha = InquireCredentialListAndCheckPassword,
+        ConsultaListaECartaoComSenhaEDigital = InquireCredentialListAndCheckPasswordAndFingeprint,
+        ConsultaListaECartaoEDigitalComSaidaComSenhaObrigatoria = InquireCredentialListAndCheckFingeprintMandatorily,
+        ConsultaListaSoCartao = InquireCredentialList,
         InquireCredentialList = 14,
         InquireCredentialListAndCheckFingeprintIfExists = 15,
         InquireCredentialListAndCheckFingeprintMandatorily = 16,

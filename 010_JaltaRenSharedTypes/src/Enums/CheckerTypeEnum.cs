@@ -1,7 +1,7 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Values are numbered in order; no caller reads them as device codes.
+    /// Values are numbered in order; the names the 002 dialogs use are aliases of the names the protocol helpers map to device codes.
     /// </summary>
     public enum CheckerTypeEnum
     {
@@ -17,11 +17,11 @@ namespace JaltaRen.SharedTypes.Enums
         ModuleTen = 9,
         NoChecking = 10,
         Prox = 11,
-        SemVerificador = 12,
+        SemVerificador = Enable,
         SIGNAL = 13,
         TIMER = 14,
-        VerificadorModulo10 = 15,
-        VerificadorModulo11 = 16,
+        VerificadorModulo10 = Disable,
+        VerificadorModulo11 = DisableTemporarily,
         Waken = 17
     }
 }

@@ -1,7 +1,7 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Values are numbered in order; no caller reads them as device codes.
+    /// Values are numbered in order; the names the 002 dialogs use are aliases of the names the protocol helpers map to device codes.
     /// </summary>
     public enum EncryptionTypeEnum
     {
@@ -10,10 +10,10 @@ namespace JaltaRen.SharedTypes.Enums
         AES256 = 2,
         Compatibility = 3,
         Default = 4,
-        Disabled = 5,
+        Disabled = NonEncripted,
         EightDigits = 6,
         Encrypted = 7,
-        EncryptionHasNoEffect = 8,
+        EncryptionHasNoEffect = NonEncripted,
         Hidden1 = 9,
         Hidden2 = 10,
         NoEncrypted = 11,
@@ -23,8 +23,8 @@ namespace JaltaRen.SharedTypes.Enums
         QRCode512 = 15,
         Standard1 = 16,
         Standard2 = 17,
-        TDES = 18,
-        TED = 19,
+        TDES = Default,
+        TED = Encrypted,
         TenDigits = 20,
         TwelveDigits = 21,
         Unecrypted = 22,

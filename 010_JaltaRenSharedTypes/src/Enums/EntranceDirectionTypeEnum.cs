@@ -1,7 +1,7 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Values are numbered in order; no caller reads them as device codes.
+    /// Values are numbered in order; the names the 002 dialogs use are aliases of the names the protocol helpers map to device codes.
     /// </summary>
     public enum EntranceDirectionTypeEnum
     {
@@ -10,9 +10,9 @@ namespace JaltaRen.SharedTypes.Enums
         Entrance = 2,
         Entry = 3,
         Exit = 4,
-        Horario = 5,
-        Left = 6,
+        Horario = Clockwise,
+        Left = Clockwise,
         NonExit = 7,
-        Right = 8
+        Right = AntiHorario
     }
 }
