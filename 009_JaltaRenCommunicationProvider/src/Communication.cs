@@ -635,6 +635,7 @@ namespace JaltaRen.Communication.Provider
                     handler = this.InquireExtendedStatusCompleted;
                     break;
                 case MessageType.InquireStatus:
+                case MessageType.StatusResponse:
                     handler = this.InquireStatusCompleted;
                     break;
                 case MessageType.InquireOperationStatus:

@@ -546,6 +546,7 @@ namespace JaltaRen.Communication.Provider
                         break;
                     case MessageType.InquireStatus:
                         this._currentRequestType = MessageType.RequestStatusInbio;
+                        _currentMessageData = new StatusResponseData(); // the request (InquireStatusData) carries nothing; the answer is built here
                         var statusData = (StatusResponseData)_currentMessageData;
                         GetStatus(statusData);
                         break;

@@ -115,6 +115,9 @@ namespace JaltaRen.Communication.Provider
                     _watchComm = new org.cesar.dmplight.watchComm.impl.WatchComm(WatchProtocolType.RepC, tcpComm, 1, WATCHCOMM_KEY,
                     WatchConnectionType.Tcp, WATCHCOMM_VERSION, config.KeyRSA, config.Exponent, WATCHCOMM_LOGIN, WATCHCOMM_PASSWD, config.CpfNumber);
                 }
+                else
+                    _watchComm = new org.cesar.dmplight.watchComm.impl.WatchComm(WatchProtocolType.PrintPoint, tcpComm, 1, WATCHCOMM_KEY,
+                        WatchConnectionType.Tcp, WATCHCOMM_VERSION);
 
                 _watchComm.MonitoringSendReceiveMessageEvent += OnWatchCommMonitoringSendReceiveMessageEvent;
 
@@ -149,6 +152,9 @@ namespace JaltaRen.Communication.Provider
                     _watchComm = new org.cesar.dmplight.watchComm.impl.WatchComm(WatchProtocolType.RepC, _watchConnection, 1, WATCHCOMM_KEY,
                     WatchConnectionType.Tcp, WATCHCOMM_VERSION, _config.KeyRSA, _config.Exponent, WATCHCOMM_LOGIN, WATCHCOMM_PASSWD);
                 }
+                else
+                    _watchComm = new org.cesar.dmplight.watchComm.impl.WatchComm(WatchProtocolType.PrintPoint, _watchConnection, 1, WATCHCOMM_KEY,
+                        WatchConnectionType.Tcp, WATCHCOMM_VERSION);
 
                 NetworkClientCompletedEventArgs e;
 
@@ -1078,6 +1084,7 @@ namespace JaltaRen.Communication.Provider
                 case MessageType.InquireStatus:
                     _currentRequestType = MessageType.StatusResponse;
 
+                    _currentMessageData = new StatusResponseData(); // the request (InquireStatusData) carries nothing; the answer is built here
                     StatusResponseData statusResponseData = (StatusResponseData)_currentMessageData;
 
                     GetStatus(statusResponseData);

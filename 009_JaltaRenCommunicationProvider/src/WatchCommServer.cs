@@ -61,7 +61,7 @@ namespace JaltaRen.Communication.Provider
                     _watchListeners.Add(ipPort, new WatchListener(WatchProtocolType.XR, ipServer, keyCommunication, portListener, equipamentsIds));
                     _watchListeners[ipPort].watchFaceConnectEvent += new WatchListener.DelWatchFaceConnect(_watchListener_watchFaceConnectEvent);
                 }
-                else if (Functions.IsREPModel(hardwareType))
+                else // the REP models and the other PrintPoint and MiniPrint types AddCommunication sends here
                 {
                     if (hardwareType == ProtocolTypeEnum.REP_C)
                     {
@@ -77,11 +77,14 @@ namespace JaltaRen.Communication.Provider
                         _watchListeners.Add(ipPort, new WatchListener(WatchProtocolType.ANTI_PROXY, ipServer, keyCommunication, portListener, equipamentsIds));
                     }
 
-                    // Every REP-family model ends up with a listener built from port and IDs
-                    // alone, subscribed to watchConnectEvent; the first listener is stopped and
-                    // replaced.
-                    _watchListeners[ipPort].watchConnectEvent -= new WatchListener.DelWatchConnect(_watchListener_watchConnectEvent);
-                    _watchListeners[ipPort].StopListening();
+                    // Every model but the face terminal ends up with a listener built from port
+                    // and IDs alone, subscribed to watchConnectEvent; a first listener, where one
+                    // was made above, is stopped and replaced.
+                    if (_watchListeners.ContainsKey(ipPort))
+                    {
+                        _watchListeners[ipPort].watchConnectEvent -= new WatchListener.DelWatchConnect(_watchListener_watchConnectEvent);
+                        _watchListeners[ipPort].StopListening();
+                    }
                     _watchListeners[ipPort] = null;
                     _watchListeners[ipPort] = new WatchListener(portListener, equipamentsIds);
                     _watchListeners[ipPort].watchConnectEvent += new WatchListener.DelWatchConnect(_watchListener_watchConnectEvent);

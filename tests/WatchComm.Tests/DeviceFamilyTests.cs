@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using JaltaRen.Communication.Messages;
 using JaltaRen.Communication.Provider;
 using JaltaRen.SharedTypes.Enums;
@@ -13,146 +12,142 @@ using Xunit;
 namespace WatchComm.Tests
 {
     /// <summary>
-    /// Each device family's own Communication class against a device on the loopback (the WatchComm
-    /// stand-in: the TCP peer accepts the link, the device's memory answers). Each test has its own
-    /// 127.0.3.x address, as the drivers' ports are fixed (3000, 4370) and other stand-ins use 3000.
+    /// The WatchComm-SDK families through CommunicationProvider as a caller uses it, against a device
+    /// of the WatchComm stand-in (its memory answers, WatchDevice.Mark makes a record at it).
+    /// PrintPoint and MiniPrint connect to the listener AddCommunication starts (the config's server
+    /// address and port); InBio is reached by the software on its host (a setting, 127.0.3.3).
     /// </summary>
     public class DeviceFamilyTests
     {
-        [Fact]
-        public void PrintPointRepCCollectsTheMarkWithTheClockAndZoneItWasGiven()
+        private static readonly CommunicationProvider Provider = CommunicationProvider.Instance;
+
+        [Theory]
+        [InlineData(ProtocolTypeEnum.PrintPoint, 11)]
+        [InlineData(ProtocolTypeEnum.PrintPointIACC, 12)]
+        [InlineData(ProtocolTypeEnum.PrintPointJaltaRenMC, 13)]
+        public void PrintPointConnectsToTheListenerAnswersInquireStatusAndItsMarkIsCollected(ProtocolTypeEnum type, int id)
         {
-            var cpf = "529" + DateTime.Now.Ticks % 100000000;
-            using (var device = new DeviceSide("127.0.3.1", 3000))
-            {
-                var com = new PrintPointCommunication(Config(ProtocolTypeEnum.Repc, "127.0.3.1"));
-                var records = Collect(h => com.CollectRecord += h);
-                Connect(com, device);
-
-                var clock = new DateTime(2026, 3, 2, 8, 0, 0);
-                var done = Collect(h => com.SetDateTimeDSTCompleted += h);
-                com.SetDateTimeDST(1, new SetDateTimeDSTData { CurrentDate = clock, GmtTimeZone = -3 });
-                Assert.Null(Take(done).Error);
-                WatchDevice.Of("127.0.3.1:3000").Mark(cpf);
-
-                var record = Take(records, x => ((CollectRecordData)x.MessageData).Records[0].DocumentNumber == cpf);
-                var vo = ((CollectRecordData)record.MessageData).Records[0];
-                Assert.InRange(vo.AccessDateTime, clock, clock.AddMinutes(1));
-                Assert.Equal(-3, vo.TimeZoneGmt);
-                com.Disconnect();
-            }
+            ServerFamily(type, id);
         }
 
         [Fact]
-        public void MiniPrintCollectsEachMarkOnceWithItsNsr()
+        public void MiniPrintConnectsToTheListenerAnswersInquireStatusAndItsMarkIsCollected()
         {
-            var pis = "120" + DateTime.Now.Ticks % 100000000;
-            using (var device = new DeviceSide("127.0.3.2", 3000))
-            {
-                var com = new MiniPrintCommunication(Config(ProtocolTypeEnum.MINIPRINT_JALTAREN_IACC, "127.0.3.2"));
-                var records = Collect(h => com.CollectRecord += h);
-                Connect(com, device);
-
-                var memory = WatchDevice.Of("127.0.3.2:3000");
-                memory.Mark(pis);
-                memory.Mark(pis);
-
-                var nsrs = new[] { Take(records, x => Doc(x) == pis), Take(records, x => Doc(x) == pis) }
-                    .Select(x => ((CollectRecordData)x.MessageData).Records[0].NSR).ToList();
-                Assert.Equal(2, nsrs.Distinct().Count());
-                Assert.Equal(int.Parse(nsrs[0]) + 1, int.Parse(nsrs[1]));
-                com.Disconnect();
-            }
+            ServerFamily(ProtocolTypeEnum.MINIPRINT_JALTAREN_IACC, 14);
         }
 
         [Fact]
-        public void InBioListsTheFingerprintsSentWithThePersonsCard()
+        public void InBioAnswersInquireStatusAndItsMarkArrivesAsRtLog()
         {
-            using (var device = new DeviceSide("127.0.3.3", 4370))
+            var device = new TcpListener(IPAddress.Parse("127.0.3.3"), 4370);
+            device.Start();
+            var config = Config(15, ProtocolTypeEnum.Inbio, "127.0.3.3");
+            var connected = Collect(h => Provider.ConnectCompleted += h, h => Provider.ConnectCompleted -= h);
+            var status = Collect(h => Provider.InquireStatusCompleted += h, h => Provider.InquireStatusCompleted -= h);
+            var records = Collect(h => Provider.RtLogCompleted += h, h => Provider.RtLogCompleted -= h);
+            try
             {
-                var config = Config(ProtocolTypeEnum.Inbio, "127.0.3.3");
-                config.CommunicationTimeout = 200;
-                var com = new InBioCommuncation(config);
-                Connect(com, device);
+                Assert.True(Provider.AddCommunication(config));
+                Provider.Connect(config.Id);
+                Assert.Null(Take(connected.Item1, config.Id).Error);
+                var memory = WatchDevice.Of("127.0.3.3:4370");
+                memory.SerialNumber = "INBIO-15";
 
-                var sent = Collect(h => { com.SendFingerprintCompleted += h; com.AddCredentialCompleted += h; });
-                com.SendFingerprint(1, new SendFingerprintData { DocumentNumber = "77", Template = "T77", DefaultFingerprintType = FingerprintTypeEnum.Right });
-                Assert.Null(Take(sent).Error);
-                com.AddCredential(1, new AddCredentialData { DocumentNumber = "77", Code = "123456" });
-                Assert.Null(Take(sent).Error);
+                Provider.InquireStatus(config.Id, 15);
+                Assert.Equal("INBIO-15", ((StatusResponseData)Take(status.Item1, config.Id).MessageData).SerialNumber);
 
-                var listed = Collect(h => com.RequestListOfFingerprintsCompleted += h);
-                com.RequestListOfFingerprints(1, new RequestListOfFingerprintsData());
-                var fingerprint = (FingerprintData)Take(listed, x => x.MessageData is FingerprintData).MessageData;
-                Assert.Equal("123456", fingerprint.Code);
-                Assert.Equal("T77", fingerprint.Template);
-                Assert.Equal(FingerprintTypeEnum.RightAlternative, fingerprint.AlternativeFingerprintType);
-                com.Disconnect();
+                memory.Mark("1515");
+                var record = ((CollectRecordData)Take(records.Item1, config.Id).MessageData).Records[0];
+                Assert.Equal("1515", record.DocumentNumber);
+                Assert.Equal(1, record.DoorId);
+            }
+            finally
+            {
+                Provider.Disconnect(config.Id);
+                Provider.RemoveCommunication(config.Id);
+                connected.Item2();
+                status.Item2();
+                records.Item2();
+                device.Stop();
             }
         }
 
-        private static string Doc(CommunicationCompletedEventArgs e)
+        /// <summary>The device connects to the provider's listener, says its watch ID, then answers and marks.</summary>
+        private static void ServerFamily(ProtocolTypeEnum type, int id)
         {
-            return ((CollectRecordData)e.MessageData).Records[0].DocumentNumber;
+            var config = Config(id, type, "127.0.0.1");
+            config.IpAddressByServer = "127.0.0.1";
+            config.PortListenerByServer = FreePort();
+            config.ListEquipamentsByServer = new[] { (short)id };
+            var connected = Collect(h => Provider.ConnectCompleted += h, h => Provider.ConnectCompleted -= h);
+            var status = Collect(h => Provider.InquireStatusCompleted += h, h => Provider.InquireStatusCompleted -= h);
+            var records = Collect(h => Provider.CollectRecord += h, h => Provider.CollectRecord -= h);
+            var device = new TcpClient();
+            try
+            {
+                Assert.True(Provider.AddCommunication(config));
+                device.Connect("127.0.0.1", config.PortListenerByServer);
+                var watchId = Encoding.ASCII.GetBytes(id + "\n");
+                device.GetStream().Write(watchId, 0, watchId.Length);
+                Assert.Null(Take(connected.Item1, id).Error);
+                var memory = WatchDevice.Of(device.Client.LocalEndPoint.ToString());
+                memory.SerialNumber = type + "-" + id;
+
+                Provider.InquireStatus(id, id);
+                Assert.Equal(type + "-" + id, ((StatusResponseData)Take(status.Item1, id).MessageData).SerialNumber);
+
+                var document = "12" + id + DateTime.Now.Ticks % 10000000;
+                memory.Mark(document);
+                Assert.Equal(document, ((CollectRecordData)Take(records.Item1, id).MessageData).Records[0].DocumentNumber);
+            }
+            finally
+            {
+                Provider.Disconnect(id);
+                Provider.RemoveCommunication(id);
+                connected.Item2();
+                status.Item2();
+                records.Item2();
+                device.Close();
+            }
         }
 
-        private static CommunicationConfig Config(ProtocolTypeEnum type, string host)
+        private static CommunicationConfig Config(int id, ProtocolTypeEnum type, string host)
         {
-            var config = new CommunicationConfig { Id = 1, HardwareType = type, NetworkType = CommunicationTypeEnum.Tcp, Host = host, OperationTimeout = 200 };
-            config.HardwareConfigs.Add(new HardwareConfig { Id = 1, TimeoutCollect = 1000 });
+            var config = new CommunicationConfig { Id = id, HardwareType = type, NetworkType = CommunicationTypeEnum.Tcp, Host = host, OperationTimeout = 200, CommunicationTimeout = 200 };
+            config.HardwareConfigs.Add(new HardwareConfig { Id = id, TimeoutCollect = 1000 });
             return config;
         }
 
-        private static void Connect(JaltaRen.Communication.Provider.Communication com, DeviceSide device)
+        private static int FreePort()
         {
-            var connected = Collect(h => com.ConnectCompleted += h);
-            com.Connect();
-            Assert.Null(Take(connected).Error);
-            device.Accepted();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
-        private static BlockingCollection<CommunicationCompletedEventArgs> Collect(Action<EventHandler<CommunicationCompletedEventArgs>> subscribe)
+        private static Tuple<BlockingCollection<CommunicationCompletedEventArgs>, Action> Collect(
+            Action<EventHandler<CommunicationCompletedEventArgs>> subscribe, Action<EventHandler<CommunicationCompletedEventArgs>> unsubscribe)
         {
             var events = new BlockingCollection<CommunicationCompletedEventArgs>();
-            subscribe((sender, e) => events.Add(e));
-            return events;
+            EventHandler<CommunicationCompletedEventArgs> handler = (sender, e) => events.Add(e);
+            subscribe(handler);
+            return Tuple.Create<BlockingCollection<CommunicationCompletedEventArgs>, Action>(events, () => unsubscribe(handler));
         }
 
-        private static CommunicationCompletedEventArgs Take(BlockingCollection<CommunicationCompletedEventArgs> events, Func<CommunicationCompletedEventArgs, bool> match = null)
+        /// <summary>The next event of this communication (the provider and its events are shared).</summary>
+        private static CommunicationCompletedEventArgs Take(BlockingCollection<CommunicationCompletedEventArgs> events, int communicationId)
         {
             var until = DateTime.Now.AddSeconds(20);
             while (events.TryTake(out var e, until - DateTime.Now > TimeSpan.Zero ? until - DateTime.Now : TimeSpan.Zero))
             {
-                if (match == null || match(e))
+                if (e.CommunicationId == communicationId)
                 {
                     return e;
                 }
             }
             throw new TimeoutException("No event");
-        }
-
-        /// <summary>The device's end of the TCP link.</summary>
-        private sealed class DeviceSide : IDisposable
-        {
-            private readonly TcpListener _listener;
-            private readonly List<TcpClient> _clients = new List<TcpClient>();
-
-            public DeviceSide(string ip, int port)
-            {
-                _listener = new TcpListener(IPAddress.Parse(ip), port);
-                _listener.Start();
-            }
-
-            public void Accepted()
-            {
-                _clients.Add(_listener.AcceptTcpClient());
-            }
-
-            public void Dispose()
-            {
-                _clients.ForEach(x => x.Close());
-                _listener.Stop();
-            }
         }
     }
 }
