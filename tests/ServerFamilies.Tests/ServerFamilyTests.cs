@@ -120,6 +120,81 @@ namespace ServerFamilies.Tests
             }
         }
 
+        [Fact]
+        public void SmartFaceTerminalKeepAliveConnectsAndItsAccessRequestIsAnswered()
+        {
+            // The Mb360 listener accepts its address only where some listener is already bound to it.
+            var bound = new TcpListener(IPAddress.Loopback, 0);
+            bound.Start();
+            var config = Config(43, ProtocolTypeEnum.SmartFace, FreePort());
+            config.HardwareConfigs[0].TimeoutActuation = 3000;
+            config.SerialNumber = "SF43";
+            config.SerialNumberAndMb360Object.Add("SF43", new Mb360Object { Id = 43, swKeepAliveTimeout = new Stopwatch() });
+            var connected = Collect(h => Provider.ConnectCompleted += h, h => Provider.ConnectCompleted -= h);
+            var inquiries = Collect(h => Provider.InquireAccess += h, h => Provider.InquireAccess -= h);
+            var answered = Collect(h => Provider.AccessResponseCompleted += h, h => Provider.AccessResponseCompleted -= h);
+            try
+            {
+                Assert.True(Provider.AddCommunication(config));
+                var port = config.PortListenerByServer;
+                Assert.Contains("GET OPTION FROM", FaceRequest(port, "GET /iclock/cdata?SN=SF43&options=all HTTP/1.1\r\n\r\n", true));
+                Assert.EndsWith("\r\n\r\nOK", FaceRequest(port, "GET /iclock/getrequest?SN=SF43 HTTP/1.1\r\n\r\n", true));
+                Assert.Equal(43, Take(connected.Item1).CommunicationId);
+
+                var answer = "";
+                var reply = new System.Threading.Thread(() => answer = FaceRequest(port, "POST /iclock/cdata?SN=SF43 HTTP/1.1\r\n\r\nPIN=123\tAuthType=USERID", false));
+                reply.Start();
+                var inquiry = Take(inquiries.Item1);
+                Assert.Equal("123", ((InquireAccessData)inquiry.MessageData).Code);
+                Provider.AccessResponse(43, 43, new AccessResponseData { AccessResponseType = AccessResponseType.Allow, Code = "123" }, null);
+                Assert.Null(Take(answered.Item1).Error);
+                Assert.True(reply.Join(5000));
+                Assert.Contains("AUTH=Success\tPIN=123\tLockOn=3", answer);
+            }
+            finally
+            {
+                Provider.ListenerStop(config);
+                Provider.RemoveCommunication(config.Id);
+                connected.Item2();
+                inquiries.Item2();
+                answered.Item2();
+                bound.Stop();
+            }
+        }
+
+        /// <summary>
+        /// One request of a face terminal on its own connection (the listener starts a moment after
+        /// AddCommunication, so the connect is retried); the answer is read until the server stops
+        /// sending or, with answerWithoutClose, until a short silence.
+        /// </summary>
+        private static string FaceRequest(int port, string request, bool answerWithoutClose)
+        {
+            var client = new TcpClient();
+            for (var tries = 0; !client.Connected; tries++)
+            {
+                try { client.Connect("127.0.0.1", port); }
+                catch (SocketException) { if (tries > 25) throw; System.Threading.Thread.Sleep(200); }
+            }
+            using (client)
+            {
+                var bytes = Encoding.ASCII.GetBytes(request);
+                client.GetStream().Write(bytes, 0, bytes.Length);
+                client.ReceiveTimeout = answerWithoutClose ? 1500 : 5000;
+                var answer = new StringBuilder();
+                var buffer = new byte[4096];
+                try
+                {
+                    int n;
+                    while ((n = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                        answer.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                }
+                catch (System.IO.IOException)
+                {
+                }
+                return answer.ToString();
+            }
+        }
+
         private static CommunicationConfig Config(int id, ProtocolTypeEnum type, int port)
         {
             var config = new CommunicationConfig

@@ -24,7 +24,7 @@ namespace JaltaRen.Communication.Common.EnumType
         /// Message 3
         /// </summary>
         Message3 = 3,
-        AccessResponseMessage = 4,
+        AccessResponseMessage = EquipamentCheck, // Mb360Listener's answer to a getrequest: "OK" (SmartFaceProtocol)
         Ack = 5,
         CardIsRequired = 6,
         ClientStatusResponse = 7,
@@ -49,6 +49,6 @@ namespace JaltaRen.Communication.Common.EnumType
         StopPolling = 26,
         SuccessMessage = 27,
         TransferData = 28,
-        UnexpectedMessage = 29
+        UnexpectedMessage = KeepAliveSucess // Mb360Listener's answer to the cdata handshake: the options block
     }
 }

@@ -155,7 +155,7 @@ namespace JaltaRen.Communication.Common.EnumType
         CancelSeeRecord = 143,
         CheckCommunication = 144,
         CleanEventList = 145,
-        ClockUpdate = 146,
+        ClockUpdate = KeepAlive, // Mb360Listener's name for the keep-alive SmartFaceProtocol decodes
         CollectRecords = 147,
         Collects = 148,
         ConfigureTerminal = 149,
