@@ -36,7 +36,7 @@ namespace ConfigBrivevan
          // Fills the type combo with the localized enum names. The send handler reads the cell as
          // that name and parses it back.
          var cbColumn = (DataGridViewComboBoxColumn)dgvMensagem.Columns["Mensagem"];
-         cbColumn.DataPropertyName = "Key";
+         cbColumn.ValueMember = "Value";
          cbColumn.DisplayMember = "Value";
          cbColumn.DataSource = EnumHelper.GetLocalizedNames<MessageItemTypeEnum>().ToList();
       }

@@ -112,6 +112,8 @@ namespace JaltaRen.Communication.Provider
 
             _encodeMessageTypeMapping.Add(MessageType.AddFunction, '\xB');
             _encodeMessageTypeMapping.Add(MessageType.AddFunction2, '\xC');
+            _encodeMessageTypeMapping.Add(MessageType.AddSystemMessage, '\xB');
+            _encodeMessageTypeMapping.Add(MessageType.AddSystemMessage2, '\xC');
             _encodeMessageTypeMapping.Add(MessageType.ClearAllProgramming, '\xD');
             _encodeMessageTypeMapping.Add(MessageType.ClearCredentialProgramming, '\xE');
             _encodeMessageTypeMapping.Add(MessageType.ClearFingerprintsProgramming, '\xCE');
