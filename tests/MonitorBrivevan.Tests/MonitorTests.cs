@@ -225,7 +225,7 @@ namespace MonitorBrivevan.Tests
                     Func<string, string> ate = fim => { string l; while (!(l = r.ReadLine()).Contains(fim)) { } return l; };
 
                     w.WriteLine("10");
-                    w.WriteLine("7;1;E;1234");
+                    w.WriteLine("7;1;E;0000000000001234");
                     using (var s = controlador.AcceptTcpClient())
                         Assert.StartsWith("165;10;01;", new StreamReader(s.GetStream()).ReadLine());
                     Assert.True(Monitor.Until(() => m.Log().Contains("[18 ")));

@@ -837,6 +837,7 @@ namespace MonitorBrivevan
                 dados.MessageToDisplay = Ixveren.Functions.Centraliza(msg, 20);
                 dados.BeepType = BeepType.BeepLink;
                 dados.Code = code;
+                dados.Password = "";
             }
             else
             {

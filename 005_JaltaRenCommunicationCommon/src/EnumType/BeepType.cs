@@ -46,10 +46,10 @@ namespace JaltaRen.Communication.Common.EnumType
         None = 6,
 
         [EnumMember]
-        BeepLink = 7,
+        BeepLink = REQUEST_GENERIC,
 
         [EnumMember]
-        Block = 8,
+        Block = REQUEST_DENY,
 
         [EnumMember]
         CONTRACT_FAIL = 9,

@@ -21,7 +21,7 @@ namespace JaltaRen.Communication.Common.EnumType
         Both = 2,
         Invalid = 3,
         Invalidated = 4,
-        Unknown = 5,
+        Unknown = Both, // Biopoint "02": new and old fingerprints
         Valid = 6,
         Onlynew = New,
         Onlyold = Old,

@@ -190,7 +190,7 @@ namespace JaltaRen.Communication.Common.EnumType
         PowerFailureRequest = 178,
         RealtimeClockRequest = 179,
         Record = 180,
-        RemoveAccess = 181,
+        RemoveAccess = RemoveFingerprint, // Biopoint: 0x1C carries the 20-digit code RemoveFingerprintData encodes
         RemoveAllCredential = 182,
         RemovePersonTotal = 183,
         ReportStatus = 184,
@@ -207,7 +207,7 @@ namespace JaltaRen.Communication.Common.EnumType
         RequestListOfFacesExtended = 195,
         RequestListOfFingerprintsExtended = 196,
         RequestOperation = 197,
-        RequestPackageForBioDatabase = 198,
+        RequestPackageForBioDatabase = RequestListOfFingerprints, // Biopoint: 0x1D asks for the fingerprint base in packets (RequestListOfFingerprintsData)
         RetryBiometricsDatabaseUpdate = 199,
         SelectOperationMode = 200,
         SendBootloaderDataToTerminal = 201,
@@ -217,7 +217,7 @@ namespace JaltaRen.Communication.Common.EnumType
         SetDateTimeDSTHardware = 205,
         StatusAndTimeResponse = 206,
         TimeSlot = 207,
-        TriggerTimedActuation = 208,
+        TriggerTimedActuation = AllowAnAccess, // Biopoint: 0x18 releases the turnstile for the code and direction AllowAnAccessData encodes
         UnlockLockRequest = 209,
         UpdateFirmware = 210,
         WatchDogRequest = 211,

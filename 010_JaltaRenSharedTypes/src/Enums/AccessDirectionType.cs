@@ -22,7 +22,7 @@ namespace JaltaRen.SharedTypes.Enums
         Extended = 12,
         IN = 13,
         In = IN,
-        InEnvOut = 14,
+        InEnvOut = BIDIRECTIONAL,
         Input = 15,
         OpenDoor = 16,
         OUT = 17,

@@ -7,7 +7,7 @@ namespace JaltaRen.SharedTypes.Enums
     {
         Undefined = 0,
         Active = 1,
-        All = 2,
+        All = Undefined, // Biopoint "02": every credential (RequestListOfFingerprints of 003)
         AllCredential = 3,
         Blocked = 4,
         Inactive = 5,
