@@ -159,6 +159,7 @@ namespace JaltaRen.Communication.Provider
 
                     #region Default
                     default:
+                    base.SwitchRaiseEvents(message, e); // access inquiries, records and the other Biopoint events
                     break;
                 #endregion
             }

@@ -21,8 +21,8 @@ namespace JaltaRen.Communication.Provider
             this._encodeMessageTypeMapping.Add(MessageType.InsertRemoveFace, (char)0x10);
             this._encodeMessageTypeMapping.Add(MessageType.RemoveAllFaces, (char)0x84);
             
-            // Incoming messages of type 's' are decoded as face-list responses.
-            this._decodeMessageTypeMapping.Add('s', MessageType.RequestListFacesResponse);
+            // Incoming messages of type 's' carry one face (FaceResponseData), the reply to a face or face-list request.
+            this._decodeMessageTypeMapping.Add('s', MessageType.FaceResponse);
         }
 
         #region TX

@@ -3,6 +3,7 @@
 // file of "Name=value" lines (Setor, Bloco, OffSet, ChaveCriptografia, QtdDigitos).
 using System;
 using System.IO;
+using System.Linq;
 
 namespace SmartCardCFGLibrary
 {
@@ -29,6 +30,9 @@ namespace SmartCardCFGLibrary
             // Callers join the folder and the name with a backslash.
             if (!File.Exists(fileName))
                 fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
+            // The library runs where file names match whatever their case (callers upper-case the folder).
+            if (!File.Exists(fileName))
+                fileName = FindIgnoringCase(fileName) ?? fileName;
 
             var properties = new SmartCardProperties();
             foreach (string line in File.ReadAllLines(fileName))
@@ -49,6 +53,24 @@ namespace SmartCardCFGLibrary
                 }
             }
             return properties;
+        }
+
+        private static string FindIgnoringCase(string path)
+        {
+            string current = Path.GetPathRoot(path);
+            foreach (string part in path.Substring(current.Length).Split(Path.DirectorySeparatorChar))
+            {
+                if (part.Length == 0)
+                    continue;
+                if (!Directory.Exists(current))
+                    return null;
+                string match = Directory.EnumerateFileSystemEntries(current)
+                    .FirstOrDefault(e => string.Equals(Path.GetFileName(e), part, StringComparison.OrdinalIgnoreCase));
+                if (match == null)
+                    return null;
+                current = match;
+            }
+            return current;
         }
     }
 }

@@ -23,6 +23,7 @@ namespace ProviderFamilies.Tests
 
         public DeviceListener()
         {
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             // other test assemblies may hold the port for a while
             for (int i = 0; ; i++)
             {
@@ -37,6 +38,7 @@ namespace ProviderFamilies.Tests
             var accept = listener.AcceptTcpClientAsync();
             Assert.True(accept.Wait(timeout), "no connection on " + Host + ":" + Port);
             client = accept.Result;
+            client.Client.Blocking = true; // Mono hands the accepted socket over non-blocking
             stream = client.GetStream();
             stream.ReadTimeout = timeout;
         }

@@ -308,7 +308,7 @@ namespace JaltaRen.Communication.Common.EnumType
         EmptyNewFormatDataRequest = EmptyNewFormat,
         EmptyRecord = Empty,
         EndAccessCommand = ConfirmEndAccess,
-        EquipmentStatus = InquireStatus,
+        EquipmentStatus = LogoffUser, // AccessController: the initial ack's state its status poll ends
         FACE_RESPONSE = FaceResponse,
         FINGERPRINT = Fingerprint,
         FINGERPRINT_NEW_FORMAT = FingerprintNewFormat,

@@ -1,7 +1,7 @@
 namespace JaltaRen.SharedTypes.Enums
 {
     /// <summary>
-    /// Values are numbered in order; no caller reads them as device codes.
+    /// Values are numbered in order; the names the 002 dialogs use are aliases of the names the protocol helpers map to device codes.
     /// </summary>
     public enum FormatReadingRegistrationNumberNewType
     {
@@ -11,13 +11,13 @@ namespace JaltaRen.SharedTypes.Enums
         BcdWhithPadding = 3,
         BinaryWhithOutPadding = 4,
         BinaryWhithPadding = 5,
-        Deativated = 6,
-        Format14TypeSuica = 7,
-        FormatDisabled = 8,
-        GetID = 9,
-        GetRegistration = 10,
-        GetRegistrationHex = 11,
-        SpecialFormatSmartCard1 = 12,
-        SpecialFormatSmartCard2 = 13
+        Deativated = BinaryWhithOutPadding,
+        Format14TypeSuica = BinaryWhithPadding,
+        FormatDisabled = BinaryWhithOutPadding,
+        GetID = BinaryWhithPadding,
+        GetRegistration = AsciiWhithPadding,
+        GetRegistrationHex = BcdTj,
+        SpecialFormatSmartCard1 = BcdWhithPadding,
+        SpecialFormatSmartCard2 = AsciiTj
     }
 }

@@ -41,7 +41,7 @@ namespace JaltaRen.SharedTypes.Enums
         Prox32 = 28,
         Siga = 29,
         SmartCard = 30,
-        SmartCardFormat = 31,
+        SmartCardFormat = EncryptedBinaryFormat,
         SmartProximity = 32,
         SpecialWiegand32Format = 33,
         Wiegand15 = 34,
