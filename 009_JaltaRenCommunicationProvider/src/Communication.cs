@@ -629,6 +629,7 @@ namespace JaltaRen.Communication.Provider
                     handler = this.InquireAccessExtended;
                     break;
                 case MessageType.InquireCommunicationStatus:
+                case MessageType.CommunicationStatusResponse:
                     handler = this.InquireCommunicationStatusCompleted;
                     break;
                 case MessageType.InquireExtendedStatus:

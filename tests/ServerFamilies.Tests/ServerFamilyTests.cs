@@ -195,6 +195,44 @@ namespace ServerFamilies.Tests
             }
         }
 
+        [Fact]
+        public void FaceAccessTerminalConnectsReportsOnlineAndItsHangUpIsADisconnect()
+        {
+            var config = Config(44, ProtocolTypeEnum.FaceAccess, FreePort());
+            config.ListEquipamentsByServer = new short[] { 44 };
+            var connected = Collect(h => Provider.ConnectCompleted += h, h => Provider.ConnectCompleted -= h);
+            var status = Collect(h => Provider.InquireCommunicationStatusCompleted += h, h => Provider.InquireCommunicationStatusCompleted -= h);
+            var disconnected = Collect(h => Provider.DisconnectCompleted += h, h => Provider.DisconnectCompleted -= h);
+            try
+            {
+                Assert.True(Provider.AddCommunication(config));
+                using (var device = new TcpClient("127.0.0.1", config.PortListenerByServer))
+                {
+                    // The terminal opens the link with its watch ID.
+                    device.GetStream().Write(Encoding.ASCII.GetBytes("44\n"), 0, 3);
+                    Assert.Equal(44, Take(connected.Item1).CommunicationId);
+
+                    CommunicationStatusResponseData answer = null;
+                    for (var tries = 0; tries < 20 && (answer == null || answer.OperationModeType != EquipmentModeTypeEnum.Online); tries++)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                        Provider.InquireCommunicationStatus(44, 44);
+                        answer = (CommunicationStatusResponseData)Take(status.Item1).MessageData;
+                    }
+                    Assert.Equal(EquipmentModeTypeEnum.Online, answer.OperationModeType);
+                }
+                Assert.Equal(44, Take(disconnected.Item1).CommunicationId);
+            }
+            finally
+            {
+                Provider.ListenerStop(config);
+                Provider.RemoveCommunication(config.Id);
+                connected.Item2();
+                status.Item2();
+                disconnected.Item2();
+            }
+        }
+
         private static CommunicationConfig Config(int id, ProtocolTypeEnum type, int port)
         {
             var config = new CommunicationConfig
