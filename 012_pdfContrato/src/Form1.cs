@@ -11,8 +11,8 @@ namespace pdfContrato
         }
 
         /// <summary>
-        /// Application.Run shows the main form; Program starts it minimized and hidden in the tray, so
-        /// it stays hidden while minimized until the tray's double-click restores it.
+        /// Application.Run shows its form; Program starts Form1 minimized for the tray, so it stays
+        /// hidden while minimized until the tray's double-click restores it.
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
