@@ -193,7 +193,7 @@ namespace JaltaRen.Communication.Common.EnumType
         RemoveAccess = RemoveFingerprint, // Biopoint: 0x1C carries the 20-digit code RemoveFingerprintData encodes
         RemoveAllCredential = 182,
         RemovePersonTotal = 183,
-        ReportStatus = 184,
+        ReportStatus = InquireStatus, // MicropointIP: L0, the status request its i0 reply answers
         RequestAccessFingerIdentification = 185,
         RequestAccessInformation = 186,
         RequestCameraCCTVCapture = 187,
