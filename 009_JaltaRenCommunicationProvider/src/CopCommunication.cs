@@ -117,7 +117,7 @@ namespace JaltaRen.Communication.Provider
 
                 switch (message.Type)
                 {
-                    case MessageType.Poll:
+                    case MessageType.ReportEmptyMessage: // the poll reply (0x84), decoded as EmptyData
                         EmptyData emptyData = (EmptyData)message.Data;
                         hardwareContext.ExistsRecord = emptyData.ExistsRecord;
                         hardwareContext.OperationMode = emptyData.OperationModeType;

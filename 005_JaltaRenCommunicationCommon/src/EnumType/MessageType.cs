@@ -197,7 +197,7 @@ namespace JaltaRen.Communication.Common.EnumType
         RequestAccessFingerIdentification = 185,
         RequestAccessInformation = 186,
         RequestCameraCCTVCapture = 187,
-        RequestClientFirmwareVersion = 188,
+        RequestClientFirmwareVersion = InquireStatus, // Cop: the status request its 0x86 reply (firmware version) answers
         RequestDataCollection = 189,
         RequestDateTimeAndNumber = 190,
         RequestInformation = 191,
@@ -335,7 +335,7 @@ namespace JaltaRen.Communication.Common.EnumType
         INQUIRE_WAIT_STATUS = InquireWaitStatus,
         INSERT_OR_REMOVE_FACE = InsertRemoveFace,
         InquireAccessIDCode = InquireAccess,
-        InquireOperationStatusResponseData = OperationStatusResponse,
+        InquireOperationStatusResponseData = Empty, // CIO: the status push it reads as EmptyData
         InquireStatusResponse = StatusResponse,
         InsertRemoveFaces = InsertRemoveFace,
         KEEP_ALIVE = KeepAlive,
@@ -458,7 +458,7 @@ namespace JaltaRen.Communication.Common.EnumType
         SetParametersWatchComm = SetGeneralConfig,
         SetReadingCardConfig = ReadingCardConfig,
         SetUserConfiguration = SetUserAuthorizeDoor,
-        SoftwareValidation = Empty,
+        SoftwareValidation = CollectRecord, // CM3: the C/E frames its CollectRecordData decoder reads
         Status = StatusResponse,
         StatusAnswer = InquireStatus,
         StatusInquiry = Empty,
