@@ -957,7 +957,7 @@ namespace ConfigBrivevan
                     CommunicationProvider.Instance.AccessResponse(e.CommunicationId, e.HardwareId, myAccess, e.ControlData);
                 }
 
-                
+                _context.Send(this.lstReceivedAdd, data);
             }
             else
             {

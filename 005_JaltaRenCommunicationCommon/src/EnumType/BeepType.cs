@@ -61,7 +61,7 @@ namespace JaltaRen.Communication.Common.EnumType
         DoubleBeep = 11,
 
         [EnumMember]
-        Failure = 12,
+        Failure = REQUEST_DENY,
 
         [EnumMember]
         Off = 13,
