@@ -137,12 +137,12 @@ namespace ServerFamilies.Tests
             {
                 Assert.True(Provider.AddCommunication(config));
                 var port = config.PortListenerByServer;
-                Assert.Contains("GET OPTION FROM", FaceRequest(port, "GET /iclock/cdata?SN=SF43&options=all HTTP/1.1\r\n\r\n", true));
-                Assert.EndsWith("\r\n\r\nOK", FaceRequest(port, "GET /iclock/getrequest?SN=SF43 HTTP/1.1\r\n\r\n", true));
+                Assert.Contains("GET OPTION FROM", FaceRequest(port, "GET /iclock/cdata?SN=SF43&options=all HTTP/1.1\r\n\r\n", "Success\r\n\r\n"));
+                Assert.EndsWith("\r\n\r\nOK", FaceRequest(port, "GET /iclock/getrequest?SN=SF43 HTTP/1.1\r\n\r\n", "\r\n\r\nOK"));
                 Assert.Equal(43, Take(connected.Item1).CommunicationId);
 
                 var answer = "";
-                var reply = new System.Threading.Thread(() => answer = FaceRequest(port, "POST /iclock/cdata?SN=SF43 HTTP/1.1\r\n\r\nPIN=123\tAuthType=USERID", false));
+                var reply = new System.Threading.Thread(() => answer = FaceRequest(port, "POST /iclock/cdata?SN=SF43 HTTP/1.1\r\n\r\nPIN=123\tAuthType=USERID", "\r\n\r\n\r\n"));
                 reply.Start();
                 var inquiry = Take(inquiries.Item1);
                 Assert.Equal("123", ((InquireAccessData)inquiry.MessageData).Code);
@@ -164,10 +164,10 @@ namespace ServerFamilies.Tests
 
         /// <summary>
         /// One request of a face terminal on its own connection (the listener starts a moment after
-        /// AddCommunication, so the connect is retried); the answer is read until the server stops
-        /// sending or, with answerWithoutClose, until a short silence.
+        /// AddCommunication, so the connect is retried); the answer is read until it ends with
+        /// answerEnd or the server closes the connection.
         /// </summary>
-        private static string FaceRequest(int port, string request, bool answerWithoutClose)
+        private static string FaceRequest(int port, string request, string answerEnd)
         {
             var client = new TcpClient();
             for (var tries = 0; !client.Connected; tries++)
@@ -179,13 +179,13 @@ namespace ServerFamilies.Tests
             {
                 var bytes = Encoding.ASCII.GetBytes(request);
                 client.GetStream().Write(bytes, 0, bytes.Length);
-                client.ReceiveTimeout = answerWithoutClose ? 1500 : 5000;
+                client.ReceiveTimeout = 5000;
                 var answer = new StringBuilder();
                 var buffer = new byte[4096];
                 try
                 {
                     int n;
-                    while ((n = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                    while (!answer.ToString().EndsWith(answerEnd) && (n = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
                         answer.Append(Encoding.ASCII.GetString(buffer, 0, n));
                 }
                 catch (System.IO.IOException)
