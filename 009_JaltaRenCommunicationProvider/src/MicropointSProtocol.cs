@@ -585,7 +585,7 @@ namespace JaltaRen.Communication.Provider
 
 			int day     = Util.Read<int>(data, 2, ref index);
 			int month   = Util.Read<int>(data, 2, ref index);
-			int year    = Util.Read<int>(data, 2, ref index);
+			int year    = Convert.ToInt32(DateTime.Now.ToString("yyyy").Substring(0, 2)) * 100 + Util.Read<int>(data, 2, ref index); // two digits sent; the century from the local clock, as for records
 			int hour    = Util.Read<int>(data, 2, ref index);
 			int minutes = Util.Read<int>(data, 2, ref index);
 			int seconds = Util.Read<int>(data, 2, ref index);
