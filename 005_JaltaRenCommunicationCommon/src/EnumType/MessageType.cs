@@ -169,7 +169,7 @@ namespace JaltaRen.Communication.Common.EnumType
         DoorContactRestoreRequest = 157,
         EmptyBoard = 158,
         EndDataCollection = 159,
-        Error = 160,
+        Error = Result, // Micropoint_S 'c' reply; MicropointXp reads its data as ResultData
         ExistsFingerprint = 161,
         ExistsRecord = 162,
         GenericAdd = 163,
