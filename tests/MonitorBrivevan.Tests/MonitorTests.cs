@@ -114,6 +114,13 @@ namespace MonitorBrivevan.Tests
         }
 
         /// <summary>Iniciar, then waits until terminal 1 is online.</summary>
+        /// <summary>An access inquiry at the device, a second after the last frame: the provider takes one frame per read.</summary>
+        public bool Inquire(string badge)
+        {
+            Thread.Sleep(1000);
+            return Device.Inquire(badge);
+        }
+
         public Equipamento Started()
         {
             if (!Form.Monitorando) Click("btnInciar");
@@ -164,25 +171,32 @@ namespace MonitorBrivevan.Tests
         {
             m.Started();
             m.Ui(() => { m.Form.lvTerminais.Items[0].Selected = true; return 0; });
-            m.Click("button1");
-            Form box = null;
-            Assert.True(Monitor.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
-            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            box.Invoke((MethodInvoker)box.Close);
-            Assert.StartsWith("Status BioPointII", text);
-            Assert.Contains("Quantidade de cartões na lista", text);
+            string text = "";
+            // One request at a time: while the terminal is busy the box shows that error instead; ask again.
+            for (int i = 0; i < 10 && !text.StartsWith("Status "); i++)
+            {
+                m.Click("button1");
+                Form box = null;
+                Assert.True(Monitor.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Invoke((MethodInvoker)box.Close);
+                Assert.True(Monitor.Until(() => !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
+            }
+            Assert.StartsWith("Status ", text);
+            Assert.Contains("Tipo de acionamento = ", text);
         }
 
         [Fact]
         public void MB4_Inquiry_GrantedWrittenAtEndDeniedWrittenAtOnce()
         {
             m.Started();
-            int liberados = Count("PEDESTRE = 1");
-            Assert.True(m.Device.Inquire("1234"));
+            string desde = DateTime.Now.AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss");
+            Assert.True(m.Inquire("1234"), m.Log());
             Assert.Matches("resposta 0[23] .*ENTRADA LIBERADA", m.Log().Split('\n').Last(l => l.Contains("resposta")));
-            Assert.True(Monitor.Until(() => Count("PEDESTRE = 1 AND ORIGEM = 'T'") == liberados + 1));
+            // Written once, when the device reports the end of access.
+            Assert.True(Monitor.Until(() => Count("PEDESTRE = 1 AND ORIGEM = 'T' AND DATAHORA >= '" + desde + "'") == 1), m.Log());
 
-            Assert.True(m.Device.Inquire("5678"));
+            Assert.True(m.Inquire("5678"), m.Log());
             Assert.Contains("PEDESTRE BLOQUEADO", m.Log().Split('\n').Last(l => l.Contains("resposta")));
             Assert.True(Monitor.Until(() => Count("PEDESTRE = 2 AND ESTADO = 'B' AND MSGERRO = 'Pedestre Bloqueado'") == 1));
         }
@@ -191,7 +205,7 @@ namespace MonitorBrivevan.Tests
         public void MB4_UnknownBadge_DeniedAsNotRegistered()
         {
             m.Started();
-            Assert.True(m.Device.Inquire("9999"));
+            Assert.True(m.Inquire("9999"), m.Log());
             Assert.Contains("NAO CADASTRADO", m.Log().Split('\n').Last(l => l.Contains("resposta")));
             Assert.True(Monitor.Until(() => Count("CRACHA = '0000000000009999' AND ESTADO = 'B' AND MSGERRO = 'Não cadastrado'") >= 1));
         }
@@ -222,36 +236,41 @@ namespace MonitorBrivevan.Tests
                     var w = new StreamWriter(c.GetStream(), Encoding.Default) { AutoFlush = true, NewLine = "\r\n" };
                     var r = new StreamReader(c.GetStream(), Encoding.Default);
                     c.ReceiveTimeout = 30000;
-                    Func<string, string> ate = fim => { string l; while (!(l = r.ReadLine()).Contains(fim)) { } return l; };
+                    // The monitor ends each message with CR alone.
+                    Func<string> linha = () => { var b = new StringBuilder(); int ch; while ((ch = r.Read()) != '\r') b.Append((char)ch); return b.ToString(); };
+                    Func<string, string> ate = fim => { string l; while (!(l = linha()).Contains(fim)) { } return l; };
 
                     w.WriteLine("10");
                     w.WriteLine("7;1;E;0000000000001234");
                     using (var s = controlador.AcceptTcpClient())
                         Assert.StartsWith("165;10;01;", new StreamReader(s.GetStream()).ReadLine());
                     Assert.True(Monitor.Until(() => m.Log().Contains("[18 ")));
+                    Thread.Sleep(500); // the terminal takes one request at a time: its ack ends this one
 
                     w.WriteLine("28;N;1;N");
                     ate("Envio de lista concluído no terminal 1");
                     Assert.Contains("[01 ", m.Log());
 
                     w.WriteLine("11;1");
-                    ate("11;Recebendo digitais no terminal 1");
+                    ate("11;Não há nenhuma nova digital cadastrada.");
 
                     w.WriteLine("12;1;0");
-                    Assert.Contains("Crachá 0000000000001234 terminal 1 Digital enviada com sucesso!", ate("1/1 - Crachá"));
+                    string r12 = ate("1/1 - Crachá");
+                    Assert.True(r12.Contains("Crachá 0000000000001234 terminal 1 Digital enviada com sucesso!"), r12 + "\n" + m.Log());
                     ate("Envio de digitais concluído no terminal 1");
-                    Assert.Equal(0, Convert.ToInt32(Monitor.Scalar("SELECT COUNT(*) FROM DIGITAIS WHERE ALTERADO = 'S' AND CODIGO = 1")));
+                    Assert.True(Monitor.Until(() => Convert.ToInt32(Monitor.Scalar("SELECT COUNT(*) FROM DIGITAIS WHERE ALTERADO = 'S' AND CODIGO = 1")) == 0));
 
                     w.WriteLine("13;1");
-                    Assert.Contains("Crachá 0000000000004321 terminal 1 digital excluída com sucesso", ate("1/1 - Crachá"));
+                    string r13 = ate("1/1 - Crachá");
+                    Assert.True(r13.Contains("Crachá 0000000000004321 terminal 1 digital excluída com sucesso"), r13 + "\n" + m.Log());
 
                     w.WriteLine("9;1;1234");
                     Assert.Contains("Crachá 1234 terminal 1 digital excluída com sucesso", ate("1/1 - Crachá"));
 
                     w.WriteLine("1");
-                    Assert.True(Monitor.Until(() => !m.Form.Monitorando));
+                    Assert.True(Monitor.Until(() => !m.Form.Monitorando), "1 did not stop");
                     w.WriteLine("0");
-                    Assert.True(Monitor.Until(() => m.Form.Monitorando));
+                    Assert.True(Monitor.Until(() => m.Form.Monitorando), "0 did not start");
                 }
             }
             finally

@@ -95,12 +95,12 @@ namespace MonitorBrivevan
                 // all-zero badge becomes an empty code.
                 dados.Code = cracha.TrimStart(new char[] { '0' });
                 dados.DocumentNumber = dados.Code;
+                // RespostaBio is filled elsewhere when the terminal answers; it is cleared before
+                // each request so an older reply does not end this wait.
+                RespostaBio = "";
                 CommunicationProvider.Instance.RemoveFingerprint(config.Id, hardwareConfig.Id, dados);
                 int tempoMax = 5000;
                 int tempo = 0;
-                // RespostaBio is filled elsewhere when the terminal answers; it is cleared before
-                // each wait so an older reply does not end this wait.
-                RespostaBio = "";
                 // Polls every 100 ms; since the check is "<=", the loop can run 51 times, about
                 // 5.1 s, before giving up.
                 while (tempo <= tempoMax)
@@ -158,10 +158,10 @@ namespace MonitorBrivevan
                                 dados.Template = linha["DIGITAL_MD5705"].ToString();
                                 dados.DefaultFingerprintType = FingerprintTypeEnum.MD5705;
                                 dados.DocumentNumber = codigo.ToString();
+                                RespostaBio = "";
                                 CommunicationProvider.Instance.SendFingerprint(config.Id, hardwareConfig.Id, dados);
                                 int tempoMax = 5000;
                                 int tempo = 0;
-                                RespostaBio = "";
                                 while (tempo <= tempoMax)
                                 {
                                     Thread.Sleep(100);
@@ -681,12 +681,12 @@ namespace MonitorBrivevan
             try
             {
                 ClearCredentialProgrammingData dados = new ClearCredentialProgrammingData();
+                RespostaBio = "";
                 CommunicationProvider.Instance.ClearCredentialProgramming(config.Id, hardwareConfig.Id, dados);
                 if (aguardar)
                 {
                     int tempoMax = 5000;
                     int tempo = 0;
-                    RespostaBio = "";
                     while (tempo <= tempoMax)
                     {
                         Thread.Sleep(100);
