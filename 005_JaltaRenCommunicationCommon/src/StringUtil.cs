@@ -39,16 +39,5 @@ namespace JaltaRen.Communication.Common
 
             return padSide == PadSideType.Left ? message.PadLeft(length, paddingChar) : message.PadRight(length, paddingChar);
         }
-
-        /// <summary>
-        /// Writes each character as two hexadecimal digits, so protocol bytes can be read in logs.
-        /// </summary>
-        public static string ConvertStringToHexa(this string data)
-        {
-            var sb = new StringBuilder();
-            foreach (char c in data ?? string.Empty)
-                sb.Append(((int)c).ToString("X2"));
-            return sb.ToString();
-        }
     }
 }

@@ -5,7 +5,6 @@ namespace JaltaRen.Communication.Provider
     using System.ComponentModel;
     using System.Linq;
     using System.Threading;
-    using Common;
     using Common.EnumType;
     using Logger;
     using Messages;
@@ -1025,7 +1024,7 @@ namespace JaltaRen.Communication.Provider
 
             // Trace messages are logged as hexadecimal so that non-printable protocol bytes remain
             // readable in the log.
-            string str = message.ConvertStringToHexa();
+            string str = Util.ConvertStringToHexa(message);
 
             CommunicationLogger.Log("NetworkTraceLogger", LogType.TR, str, new { Sender = sender, Host = host }, null);
         }
