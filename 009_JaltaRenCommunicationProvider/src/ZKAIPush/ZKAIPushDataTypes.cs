@@ -70,8 +70,6 @@ namespace JaltaRen.Communication.Provider.ZKAIPush
         public decimal Pin { get; set; }
         public decimal CardNumber { get; set; }
         public int Event { get; set; }
-        public int InOutStatus { get; set; }
-        public int VerifyType { get; set; }
         public int MaskFlag { get; set; }
         public decimal Temperature { get; set; }
     }

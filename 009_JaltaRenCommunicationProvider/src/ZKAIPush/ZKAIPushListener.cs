@@ -442,8 +442,6 @@ namespace JaltaRen.Communication.Provider.ZKAIPush
                 Pin = DecimalField(row, "pin"),
                 CardNumber = DecimalField(row, "cardno"),
                 Event = IntField(row, "event"),
-                InOutStatus = IntField(row, "inoutstatus"),
-                VerifyType = IntField(row, "verifytype"),
                 MaskFlag = IntField(row, "maskflag"),
                 Temperature = DecimalField(row, "temperature")
             };
