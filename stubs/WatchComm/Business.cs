@@ -143,7 +143,6 @@ namespace org.cesar.dmplight.watchComm.business
     {
         public string PersonId { get; set; }
         public int TimeZoneId { get; set; }
-        public short Doors { get; set; }
     }
 
     public class PrintPointLiFingerPrint

@@ -20,7 +20,7 @@ using OpenDoorType = JaltaRen.SharedTypes.Enums.OpenDoorType;
 
 namespace org.cesar.dmplight.watchComm.impl
 {
-    public enum MonitoringSendReceiveType { Send, Receive }
+    public enum MonitoringSendReceiveType { Send }
 
     /// <summary>The memory of one device, kept under its host:port.</summary>
     public class WatchDevice
@@ -521,7 +521,7 @@ namespace org.cesar.dmplight.watchComm.impl
 
         public void AddPersonAuthorize(string personId, int timeZoneId, short doors)
         {
-            Command(d => d.Authorizes.Add(new PersonAuthorize { PersonId = personId, TimeZoneId = timeZoneId, Doors = doors }), "AddPersonAuthorize", personId, timeZoneId, doors);
+            Command(d => d.Authorizes.Add(new PersonAuthorize { PersonId = personId, TimeZoneId = timeZoneId }), "AddPersonAuthorize", personId, timeZoneId, doors);
         }
 
         public void RemovePersonAuthorize(string personId)
