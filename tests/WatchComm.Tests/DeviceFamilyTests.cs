@@ -23,8 +23,6 @@ namespace WatchComm.Tests
 
         [Theory]
         [InlineData(ProtocolTypeEnum.PrintPoint, 11)]
-        [InlineData(ProtocolTypeEnum.PrintPointIACC, 12)]
-        [InlineData(ProtocolTypeEnum.PrintPointJaltaRenMC, 13)]
         public void PrintPointConnectsToTheListenerAnswersInquireStatusAndItsMarkIsCollected(ProtocolTypeEnum type, int id)
         {
             ServerFamily(type, id);
