@@ -47,12 +47,7 @@ namespace UNIONCOMM.SDK.UCBioBSP
                 hFIR = null;
                 if (template == null || template.Length != TemplateSize)
                     return (UInt32)UCBioAPIError.ERROR.UCBAPIERROR_INVALID_HANDLE;
-                byte[] fir = new byte[FirHeaderLength + template.Length];
-                fir[0] = FirVersion;
-                fir[1] = FirPurposeEnroll;
-                BitConverter.GetBytes(template.Length).CopyTo(fir, 2);
-                template.CopyTo(fir, FirHeaderLength);
-                hFIR = new Type.HFIR(fir);
+                hFIR = NewFir(template);
                 return (UInt32)UCBioAPIError.ERROR.UCBAPI_SUCCESS;
             }
         }

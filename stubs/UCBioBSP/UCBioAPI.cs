@@ -116,13 +116,19 @@ namespace UNIONCOMM.SDK.UCBioBSP
             if (data.Length == 0)
                 return (UInt32)UCBioAPIError.ERROR.UCBAPIERROR_CAPTURE_TIMEOUT;
 
+            hNewTemplate = NewFir(data);
+            return (UInt32)UCBioAPIError.ERROR.UCBAPI_SUCCESS;
+        }
+
+        /// <summary>A new FIR (header, then the finger data) in memory.</summary>
+        private static Type.HFIR NewFir(byte[] data)
+        {
             byte[] fir = new byte[FirHeaderLength + data.Length];
             fir[0] = FirVersion;
             fir[1] = FirPurposeEnroll;
             BitConverter.GetBytes(data.Length).CopyTo(fir, 2);
             data.CopyTo(fir, FirHeaderLength);
-            hNewTemplate = new Type.HFIR(fir);
-            return (UInt32)UCBioAPIError.ERROR.UCBAPI_SUCCESS;
+            return new Type.HFIR(fir);
         }
 
         /// <summary>Text encoding of the FIR behind the handle (Base64 of the FIR bytes).</summary>
