@@ -44,8 +44,6 @@ namespace UNIONCOMM.SDK.UCBioBSP
 
             public struct DEVICE_INFO_EX
             {
-                public Int16 DeviceID;
-                public string Name;
             }
         }
 
@@ -77,7 +75,7 @@ namespace UNIONCOMM.SDK.UCBioBSP
 
             nDeviceNumber = 1;
             nDeviceID = new Int16[] { ReaderDeviceID };
-            deviceInfoEx = new Type.DEVICE_INFO_EX[] { new Type.DEVICE_INFO_EX { DeviceID = ReaderDeviceID, Name = fingerData } };
+            deviceInfoEx = new Type.DEVICE_INFO_EX[1];
             return (UInt32)UCBioAPIError.ERROR.UCBAPI_SUCCESS;
         }
 
