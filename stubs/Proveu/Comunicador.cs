@@ -22,7 +22,7 @@ namespace Proveu.Comunicador
         /// <summary>Adds a terminal and returns its index in ListaEquipamentos.</summary>
         public int AdicionarEquipamento(int numero, string ip)
         {
-            ListaEquipamentos.Add(new Terminal(numero, ip));
+            ListaEquipamentos.Add(new Terminal(numero));
             return ListaEquipamentos.Count - 1;
         }
     }
@@ -55,7 +55,6 @@ namespace Proveu.Comunicador
         }
 
         public int Numero { get; private set; }
-        public string IP { get; private set; }
         public bool Conectado { get; private set; }
         public bool GerenciamentoBiometrico { get; private set; }
         public List<string> Usuarios = new List<string>();
@@ -66,10 +65,9 @@ namespace Proveu.Comunicador
         int nsr = 0;
         readonly object trava = new object();
 
-        public Terminal(int numero, string ip)
+        public Terminal(int numero)
         {
             Numero = numero;
-            IP = ip;
         }
 
         static string PastaPrograma()
