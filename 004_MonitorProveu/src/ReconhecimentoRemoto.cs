@@ -10,7 +10,6 @@ namespace MonitorProveu
     public class ReconhecimentoRemoto
     {
         FrmMain frm;
-        string stringConnection;
         string modelo;
         UCBioAPI m_UCBioAPI;
         UCBioAPI.Export m_Export;
@@ -18,7 +17,6 @@ namespace MonitorProveu
         public ReconhecimentoRemoto(FrmMain pfrm, string pStringConnection, string pModelo)
         {
             frm = pfrm;
-            stringConnection = pStringConnection;
             modelo = pModelo;
             m_UCBioAPI = new UCBioAPI();
             m_Export = new UCBioAPI.Export(m_UCBioAPI);
