@@ -18,8 +18,6 @@ namespace RtspClientSharp
         }
 
         public Uri ConnectionUri { get; }
-
-        public TimeSpan ConnectTimeout { get; set; } = TimeSpan.FromSeconds(30);
     }
 
     public class RtspClientException : Exception
@@ -29,6 +27,8 @@ namespace RtspClientSharp
 
     public class RtspClient : IDisposable
     {
+        private static readonly TimeSpan ConnectTimeout = TimeSpan.FromSeconds(30);
+
         private readonly ConnectionParameters _parameters;
         private TcpClient _tcpClient;
         private int _cseq;
@@ -43,7 +43,7 @@ namespace RtspClientSharp
             Uri uri = _parameters.ConnectionUri;
             _tcpClient = new TcpClient();
             Task connect = _tcpClient.ConnectAsync(uri.Host, uri.Port > 0 ? uri.Port : 554);
-            if (await Task.WhenAny(connect, Task.Delay(_parameters.ConnectTimeout, token)) != connect)
+            if (await Task.WhenAny(connect, Task.Delay(ConnectTimeout, token)) != connect)
                 throw new RtspClientException("Connection timeout: " + uri.Host);
             await connect;
 
