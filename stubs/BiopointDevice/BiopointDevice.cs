@@ -53,14 +53,11 @@ namespace BiopointDevice
         bool _activated = true, _controlledAccess;
         string _actuation = "00", _checker = "00", _direction = "00", _maxDigits = "16";
         readonly HashSet<string> _credentials = new HashSet<string>();
-        readonly Dictionary<string, string> _supervisors = new Dictionary<string, string>();
-        readonly Dictionary<string, string> _items = new Dictionary<string, string>();
         readonly HashSet<string> _fingerprints = new HashSet<string>();
         int _records;
 
         // The access inquiry waiting for the software's answer.
         byte _inquiryNumber = 0xFF;
-        string _inquiryBadge, _inquiryEvent;
         readonly AutoResetEvent _answered = new AutoResetEvent(false);
         bool _granted;
 
@@ -203,27 +200,14 @@ namespace BiopointDevice
                 case 0x03:
                     _credentials.Add(d.Substring(0, 16));
                     break;
-                case 0x02:
-                    _supervisors[d.Substring(0, 20)] = d.Substring(20, 6);
-                    break;
-                case 0x0B:
-                case 0x0C:
-                    _items[d.Substring(0, 4)] = Latin1(payload, 2, type == 0x0B ? 20 : 40).TrimEnd();
-                    break;
                 case 0x13:
                     _fingerprints.Add(d.Substring(0, 20));
                     break;
                 case 0x0D:
-                    _credentials.Clear(); _supervisors.Clear(); _items.Clear(); _fingerprints.Clear(); _records = 0;
+                    _credentials.Clear(); _fingerprints.Clear(); _records = 0;
                     break;
                 case 0x0E:
                     _credentials.Clear();
-                    break;
-                case 0x11:
-                    _supervisors.Clear();
-                    break;
-                case 0x14:
-                    _items.Clear();
                     break;
                 case 0xCE:
                     _fingerprints.Clear();
@@ -280,10 +264,10 @@ namespace BiopointDevice
                 return false;
             }
             _answered.Reset();
-            _inquiryBadge = badge.PadLeft(16, '0');
+            string code = badge.PadLeft(16, '0');
             _inquiryNumber = NextNumber();
             // code, inquiry type 00, direction 02 (entrada), function 00, finger 12, date and time
-            Send((byte)'D', _inquiryNumber, ToBcd(_inquiryBadge + "00" + "02" + "00" + "12" + DateTime.Now.ToString("ddMMyyHHmmss")));
+            Send((byte)'D', _inquiryNumber, ToBcd(code + "00" + "02" + "00" + "12" + DateTime.Now.ToString("ddMMyyHHmmss")));
             if (!_answered.WaitOne(5000))
             {
                 Log("Sem resposta do software para a consulta nº {0}", _inquiryNumber);
@@ -291,10 +275,9 @@ namespace BiopointDevice
                 return false;
             }
             _inquiryNumber = 0xFF;
-            _inquiryEvent = endEvent ?? (_granted ? "03" : "09");
             if (_granted) _records++;
             Thread.Sleep(300);
-            Send((byte)'A', NextNumber(), ToBcd(_inquiryBadge + _inquiryEvent + "00" + DateTime.Now.ToString("ddMMyyHHmmss")));
+            Send((byte)'A', NextNumber(), ToBcd(code + (endEvent ?? (_granted ? "03" : "09")) + "00" + DateTime.Now.ToString("ddMMyyHHmmss")));
             return true;
         }
 
