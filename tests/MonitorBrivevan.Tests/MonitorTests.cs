@@ -113,7 +113,6 @@ namespace MonitorBrivevan.Tests
             lock (DeviceLog) return DeviceLog.ToString();
         }
 
-        /// <summary>Iniciar, then waits until terminal 1 is online.</summary>
         /// <summary>An access inquiry at the device, a second after the last frame: the provider takes one frame per read.</summary>
         public bool Inquire(string badge)
         {
@@ -121,6 +120,7 @@ namespace MonitorBrivevan.Tests
             return Device.Inquire(badge);
         }
 
+        /// <summary>Iniciar, then waits until terminal 1 is online.</summary>
         public Equipamento Started()
         {
             if (!Form.Monitorando) Click("btnInciar");
