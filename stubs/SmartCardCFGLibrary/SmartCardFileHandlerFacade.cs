@@ -18,11 +18,8 @@ namespace SmartCardCFGLibrary
 
     public class SmartCardFileHandlerFacade
     {
-        private readonly string _applicationId;
-
         public SmartCardFileHandlerFacade(string applicationId)
         {
-            _applicationId = applicationId;
         }
 
         public SmartCardProperties ReadFile(string fileName)
