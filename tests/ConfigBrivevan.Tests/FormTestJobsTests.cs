@@ -126,7 +126,8 @@ namespace ConfigBrivevan.Tests
 
             Assert.Contains("[24 Solicita status]", run.Device);
             Assert.Contains("LINE ID: 1 - Comando solicita status - Sucesso", run.Output);
-            Assert.Contains("BOX Status IDBox", run.Output);
+            // The title is the type as the enum prints it: IDBox shares its value with the other Biopoint names.
+            Assert.Contains("BOX Status " + JaltaRen.SharedTypes.Enums.ProtocolTypeEnum.IDBox, run.Output);
             Assert.Contains("Ativação = terminal ativado", run.Output);
         }
 
