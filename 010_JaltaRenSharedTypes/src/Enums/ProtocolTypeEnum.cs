@@ -26,7 +26,6 @@ namespace JaltaRen.SharedTypes.Enums
         BioPointK = 14,
         CameraIP = CameraIPWeb,
         CameraLPR = CameraLpr,
-        cbTipoEquipamento = 15,
         CentralIO = Cio,
         ConcentradoraCM3 = 16,
         DMPCM = 17,
