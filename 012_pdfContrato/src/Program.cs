@@ -31,19 +31,12 @@ namespace pdfContrato
                 contextMenu.Items.Add("Sair", null, (s, e) => FecharAplicativo(notifyIcon));
                 notifyIcon.ContextMenuStrip = contextMenu;
 
-                Form1 form1 = new Form1(args);
+                form1 = new Form1(args);
                 form1.ShowInTaskbar = false;
                 form1.WindowState = FormWindowState.Minimized;
                 form1.Visible = false;
 
-                notifyIcon.DoubleClick += (s, e) =>
-                {
-                    // Puts the window back in the taskbar and restores it from minimized before
-                    // showing it.
-                    form1.ShowInTaskbar = true;
-                    form1.WindowState = FormWindowState.Normal;
-                    form1.Visible = true;
-                };
+                notifyIcon.DoubleClick += (s, e) => AbrirAplicativo();
 
                 // Returns once form1 closes or Application.Exit runs from the tray menu.
                 Application.Run(form1);
@@ -58,8 +51,15 @@ namespace pdfContrato
             }
         }
 
+        private static Form1 form1;
+
         private static void AbrirAplicativo()
         {
+            // Restores the window from minimized before putting it back in the taskbar and showing
+            // it (under Mono, the other order rebuilds the window still minimized).
+            form1.WindowState = FormWindowState.Normal;
+            form1.ShowInTaskbar = true;
+            form1.Visible = true;
         }
 
         private static void FecharAplicativo(System.Windows.Forms.NotifyIcon notifyIcon)
