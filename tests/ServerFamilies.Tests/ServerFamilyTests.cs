@@ -108,6 +108,14 @@ namespace ServerFamilies.Tests
                     Assert.Equal(new DateTime(2026, 12, 13, 22, 30, 5), record.AccessDateTime);
                     Assert.Equal(AccessEventType.AccessGranted, record.AccessEvent);
                     Assert.Equal(36.5m, record.Temperature);
+
+                    // An accented name: the answer's Content-Length counts the bytes as sent (UTF-8),
+                    // so the terminal reads every command line whole and nothing is left on the connection.
+                    Provider.AddPerson(42, 42, new AddPersonData { CardId = 77, Name = "João Conceição", Password = "" });
+                    var commands = device.Request("GET", "getrequest", "");
+                    Assert.Contains("Name=João Conceição\t", commands);
+                    Assert.EndsWith("Pin=77\tAuthorizeTimezoneId=1\tAuthorizeDoorId=1\r\n", commands);
+                    Assert.Equal("OK", device.Request("GET", "getrequest", ""));
                 }
             }
             finally

@@ -108,7 +108,7 @@ namespace JaltaRen.Communication.Provider.ZKAIPush
 
         public override string ToString()
         {
-            return "HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: " + Encoding.ASCII.GetByteCount(Body)
+            return "HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: " + Encoding.UTF8.GetByteCount(Body)
                    + "\r\nDate: " + DateTime.UtcNow.ToString("r") + "\r\n\r\n" + Body;
         }
     }
