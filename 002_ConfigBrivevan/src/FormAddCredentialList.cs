@@ -212,6 +212,9 @@ namespace ConfigBrivevan
                         _dtpAux.Location = new Point(_rectangle.X, _rectangle.Y);
                         _dtpAux.Visible = true;
                         break;
+                    default:
+                        _dtpAux.Visible = false;
+                        break;
                 }
             }
         }
