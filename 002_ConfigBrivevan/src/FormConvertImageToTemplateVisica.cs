@@ -44,7 +44,7 @@ namespace ConfigBrivevan
 
         /// <summary>
         /// Without a prior selection _filePath is null and File.OpenRead throws. Exceptions
-        /// rethrown from this async void handler reach the Windows Forms message loop.
+        /// from this async void handler are caught and their message is shown in the result box.
         /// </summary>
         private async void btnConvert_Click(object sender, EventArgs e)
         {
@@ -79,7 +79,7 @@ namespace ConfigBrivevan
             }
             catch (Exception ex)
             {
-                throw ex;
+                txtResult.Text = ex.Message;
             }
         }
 
