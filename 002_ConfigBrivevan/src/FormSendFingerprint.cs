@@ -49,7 +49,12 @@ namespace ConfigBrivevan
             // resources.
             sendFingerprintData.Template = txtDigital.Text;
             // cmbDedo is a drop-down list of "0" to "9", so "3" becomes (FingerprintTypeEnum)3.
-            // With nothing selected the text is empty and int.Parse throws FormatException.
+            // With nothing selected the text is empty, so the user is asked to choose a finger.
+            if (this.cmbDedo.SelectedIndex < 0)
+            {
+                MessageBox.Show("Selecione o dedo.");
+                return;
+            }
             sendFingerprintData.DefaultFingerprintType = (FingerprintTypeEnum)int.Parse(this.cmbDedo.Text);
             sendFingerprintData.DocumentNumber = txtMatricula.Text;
 
