@@ -76,11 +76,11 @@ namespace ConfigBrivevan
         {
             if (txtDataHorario.Value.Year > txtInicioHorVerao.Value.Year || txtDataHorario.Value.Year < txtInicioHorVerao.Value.Year)
             {
-                // Both pickers use the "dd/MM/yyyy" format, so the first six characters are
-                // "dd/MM/". For example, "15/10/2011" with a chosen year of 2013 becomes
-                // "15/10/2013", and the end date gets 2014.
-                string stringInicioHorVerao = txtInicioHorVerao.Text.ToString().Substring(0, 6) + txtDataHorario.Value.Year.ToString();
-                string stringTerminoHorVerao = txtTerminoHorVerao.Text.ToString().Substring(0, 6) + (txtDataHorario.Value.Year + 1).ToString();
+                // Day and month are kept from each picker and only the year is replaced. For
+                // example, 15/10/2011 with a chosen year of 2013 becomes 15/10/2013, and the end
+                // date gets 2014. A 29 February becomes the 28th in a year without it.
+                DateTime dataInicioHorVerao = new DateTime(txtDataHorario.Value.Year, txtInicioHorVerao.Value.Month, Math.Min(txtInicioHorVerao.Value.Day, DateTime.DaysInMonth(txtDataHorario.Value.Year, txtInicioHorVerao.Value.Month)));
+                DateTime dataTerminoHorVerao = new DateTime(txtDataHorario.Value.Year + 1, txtTerminoHorVerao.Value.Month, Math.Min(txtTerminoHorVerao.Value.Day, DateTime.DaysInMonth(txtDataHorario.Value.Year + 1, txtTerminoHorVerao.Value.Month)));
 
                 // DateTimePicker rejects a MinDate above its MaxDate, so moving forward raises
                 // MaxDate first and moving back lowers MinDate first.
@@ -100,8 +100,8 @@ namespace ConfigBrivevan
                 }
 
                 // Set after the new ranges are in place so the rebuilt dates fall inside them.
-                txtInicioHorVerao.Text = stringInicioHorVerao;
-                txtTerminoHorVerao.Text = stringTerminoHorVerao;
+                txtInicioHorVerao.Value = dataInicioHorVerao;
+                txtTerminoHorVerao.Value = dataTerminoHorVerao;
             }
         }
 
