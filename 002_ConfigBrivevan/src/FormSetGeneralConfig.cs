@@ -266,18 +266,29 @@ namespace ConfigBrivevan
             if (!string.IsNullOrEmpty(comboBoxTipoAcionamento.Text)) actuationTypeEnum = ActuationTypeNameHelper.GetGenericType(comboBoxTipoAcionamento.Text);
 
             // An empty box sends 0, which is also the result after continuous actuation clears it.
-            // Convert.ToDecimal parses with the current culture, so the decimal separator accepted
-            // depends on the machine. Text such as "1.2.3" throws FormatException, which is not
-            // caught here.
-            actuationTime = string.IsNullOrWhiteSpace(txtTempoAcionamento.Text) ? 0 : Convert.ToDecimal(txtTempoAcionamento.Text);
+            // decimal.TryParse reads with the current culture, so the decimal separator accepted
+            // depends on the machine. Text such as "1.2.3" is rejected with a message and nothing
+            // is sent.
+            if (string.IsNullOrWhiteSpace(txtTempoAcionamento.Text)) actuationTime = 0;
+            else if (!decimal.TryParse(txtTempoAcionamento.Text, out actuationTime))
+            {
+                MessageBox.Show("Tempo de acionamento inválido.");
+                return;
+            }
 
             if (!string.IsNullOrEmpty(comboBoxAcessoEntrada.Text)) batchAccessTypeEnumEntrada = BatchAccessTypeNameHelper.GetGenericType(comboBoxAcessoEntrada.Text);
 
             if (!string.IsNullOrEmpty(comboBoxAcessoSaida.Text)) batchAccessTypeEnumSaida = BatchAccessTypeNameHelper.GetGenericType(comboBoxAcessoSaida.Text);
 
             // This box has no key filter, and pasted text reaches it either way. Non-numeric text
-            // throws FormatException, and an empty box sends 0. The designer default is 4.
-            maxDigitCount = string.IsNullOrWhiteSpace(textBoxNumDigitosCartao.Text) ? 0: Convert.ToInt32(textBoxNumDigitosCartao.Text);
+            // is rejected with a message and nothing is sent, and an empty box sends 0. The
+            // designer default is 4.
+            if (string.IsNullOrWhiteSpace(textBoxNumDigitosCartao.Text)) maxDigitCount = 0;
+            else if (!int.TryParse(textBoxNumDigitosCartao.Text, out maxDigitCount))
+            {
+                MessageBox.Show("Número de dígitos do cartão inválido.");
+                return;
+            }
 
             // These radios share panel1 and one starts checked, so normally exactly one applies.
             // Checker stays null only if none is checked.
