@@ -362,7 +362,8 @@ namespace MonitorBrivevan
             int resultado = 99;
             descsentido = "";
             setido_giro = 0;
-            // One command is used for both attempts; its parameters are added again on each try.
+            // One command is used for both attempts; its parameters are cleared and added again on each
+            // try.
             FbCommand cmdReleaseAccess = new FbCommand();
             try
             {
@@ -372,6 +373,7 @@ namespace MonitorBrivevan
                     try
                     {
                         cmdReleaseAccess.Connection = conn;
+                        cmdReleaseAccess.Parameters.Clear();
                         cmdReleaseAccess.CommandType = CommandType.StoredProcedure;
                         cmdReleaseAccess.CommandText = "SP_LIBERA_ACESSO_PEDESTRE";
                         cmdReleaseAccess.Parameters.Add("@INCRACHA", FbDbType.VarChar, 16);
@@ -919,7 +921,8 @@ namespace MonitorBrivevan
                             }
                             // Badges that do not give a non-zero integer are refused and reported
                             // to the workstations.
-                            if (String.IsNullOrWhiteSpace(cracha24) || Ixveren.Functions.StrToIntDef(cracha, 0) == 0)
+                            long valorCracha;
+                            if (String.IsNullOrWhiteSpace(cracha24) || !long.TryParse(cracha, out valorCracha) || valorCracha == 0)
                             {
                                 inclui = false;
                                 frm.ServidorEstacoes.SendMessageToAllClients("11;Crachá ou senha inválida para o pedestre: " + dr["nome"].ToString() + "(" + dr["cracha"].ToString() + ")");
