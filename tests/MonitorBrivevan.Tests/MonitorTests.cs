@@ -217,9 +217,12 @@ namespace MonitorBrivevan.Tests
             var when = new DateTime(2026, 1, 2, 8, 30, 0);
             var data = new CollectRecordData { BlockNumber = 1 };
             data.Records.Add(new RecordVO { Code = "0000000000001234", AccessDateTime = when, AccessEvent = AccessEventType.RegisteredInput });
+            // a terminal that sends the badge without its leading zeros
+            data.Records.Add(new RecordVO { Code = "1234", AccessDateTime = when.AddMinutes(1), AccessEvent = AccessEventType.RegisteredOutput });
             var e = new CommunicationCompletedEventArgs(null, false, null, ter.config.Id, ter.hardwareConfig.Id, data, new ControlData((char)77, 0));
             typeof(FrmMainBrivevan).GetMethod("OnCollectRecord", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m.Form, new object[] { null, e });
             Assert.Equal(1, Count("PEDESTRE = 1 AND ORIGEM = 'C' AND SENTIDO = 'E' AND DATAHORA = '2026-01-02 08:30:00'"));
+            Assert.Equal(1, Count("PEDESTRE = 1 AND ORIGEM = 'C' AND SENTIDO = 'S' AND DATAHORA = '2026-01-02 08:31:00'"));
             Assert.True(Monitor.Until(() => m.Log().Contains("Ack] nº 77")));
         }
 

@@ -818,7 +818,7 @@ namespace MonitorBrivevan
                                 {
                                     dados.Cracha = item.Code;
                                 }
-                                dados.Cracha = dados.Cracha.PadLeft(16);
+                                dados.Cracha = dados.Cracha.PadLeft(16, '0');
                                 
                                 dados.outCanalLeitor = 0;
                                 if(item.AccessEvent == AccessEventType.RegisteredEvent)
