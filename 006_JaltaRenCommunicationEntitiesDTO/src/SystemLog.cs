@@ -33,9 +33,9 @@ namespace JaltaRen.Communication.Entities.DTO
                 }
 
                 string description = Functions.GetEnumLocalizedDescription(this.EventType, new System.Globalization.CultureInfo(culture));
-                // Parameters are applied only when serialized parameters exist; a template with
+                // Parameters are applied only when parameters exist; a template with
                 // placeholders but no arguments makes string.Format throw.
-                if (this.SerializedParameters != null)
+                if (this.Parameters != null && this.Parameters.Length > 0)
                     description = string.Format(description, this.Parameters);
 
                 return description;
