@@ -55,7 +55,7 @@ namespace JaltaRen.Communication.Messages
                 case 15:
                     return 160;
                 case 16:
-                    return 196;
+                    return 192;
                 case 17:
                     return 112;
                 case 18:
