@@ -439,12 +439,14 @@ namespace JaltaRen.Communication.Provider
                 switch (messageData.ResponseAdditionalInformationType.Value)
                 {
                     case ResponseAdditionalInformationType.CPF:
-                        // The length is in bytes, so an 11-digit CPF gives 5 because integer
-                        // division drops the odd digit.
-                        int cpfLength = messageData.AdditionalInformationData.Trim().Length / 2;
+                        // The length is in bytes. An odd digit count gets one leading '0' digit,
+                        // so an 11-digit CPF gives 6.
+                        string cpfDigits = messageData.AdditionalInformationData.Trim();
+                        cpfDigits = cpfDigits.PadLeft(cpfDigits.Length + cpfDigits.Length % 2, '0');
+                        int cpfLength = cpfDigits.Length / 2;
                         messageDataBuilder.Append((char)(cpfLength / 256));
                         messageDataBuilder.Append((char)(cpfLength % 256));
-                        messageDataBuilder.Append(Util.ConvertStringToBCD(messageData.AdditionalInformationData.Trim()));
+                        messageDataBuilder.Append(Util.ConvertStringToBCD(cpfDigits));
                         break;
 
                     case ResponseAdditionalInformationType.PIN:
@@ -1004,6 +1006,7 @@ namespace JaltaRen.Communication.Provider
             int messageLength = 0;
             int addressValue = 0;
             bool removeBuffer = false;
+            int consumed = 0;
 
             var messageBuilder = new StringBuilder();
 
@@ -1186,6 +1189,7 @@ namespace JaltaRen.Communication.Provider
                                     // clearing, so the same bad frame is not parsed again on the
                                     // next call.
                                     removeBuffer = true;
+                                    consumed = i + 1;
                                     parseState = 0;
                                     continue;
                                 }
@@ -1194,6 +1198,7 @@ namespace JaltaRen.Communication.Provider
                                 // one accepted is returned.
                                 message = messageReceived;
                                 removeBuffer = true;
+                                consumed = i + 1;
                             }
                         }
 
@@ -1202,12 +1207,17 @@ namespace JaltaRen.Communication.Provider
                 }
             }
 
-            // The buffer is cleared once a frame has been accepted or its payload failed to
-            // decode. It is also cleared whenever the payload collected so far differs from the
-            // length declared by the last header read. It is kept only when nothing was consumed
-            // and the collected count equals the declared length, for example when no start
-            // character was found at all.
-            if (removeBuffer || messageBuilder.Length != messageLength)
+            // Once a frame has been accepted or its payload failed to decode, the buffer is
+            // trimmed up to the end of the last such frame, so a frame still arriving behind it
+            // is kept. Otherwise it is cleared whenever the payload collected so far differs from
+            // the length declared by the last header read. It is kept only when nothing was
+            // consumed and the collected count equals the declared length, for example when no
+            // start character was found at all.
+            if (removeBuffer)
+            {
+                _buffer.Remove(0, consumed);
+            }
+            else if (messageBuilder.Length != messageLength)
             {
                 _buffer.Clear();
             }

@@ -101,5 +101,20 @@ namespace Provider.Tests
             Assert.Equal("02", inquiry.Function);
             Assert.Equal(new DateTime(2026, 1, 13, 15, 30, 45), inquiry.DateAndTime);
         }
+
+        [Fact]
+        public void KeepsAFrameThatArrivesBehindADecodedOne()
+        {
+            var protocol = NewProtocol();
+            EncodeDateTimeRequest(protocol);
+            string inquiry = Frame('D', (char)6, Bcd("0000000000001234" + "00" + "00" + "02" + "00" + "130126153045"));
+
+            // one read holds the ack and the first half of an access inquiry, the next read the rest
+            BaseMessage ack = protocol.DecodeMessage(Frame('`', (char)128, "") + inquiry.Substring(0, 10));
+            BaseMessage message = protocol.DecodeMessage(inquiry.Substring(10));
+
+            Assert.IsType<ResultData>(ack.Data);
+            Assert.Equal("0000000000001234", Assert.IsType<InquireAccessData>(message.Data).Code);
+        }
     }
 }
