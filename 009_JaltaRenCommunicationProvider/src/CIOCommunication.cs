@@ -748,7 +748,7 @@ namespace JaltaRen.Communication.Provider
                lock(hardwareContext.SyncRequest)
                {
                   var sendAllConfigurationsData = (SendAllConfigurationsData)message.Data;
-                  hardwareContext.ListMessages = new List<IMessageData>();
+                  var listMessages = new List<IMessageData>();
 
                   // Monta a lista de entradas e adiciona na lsita de mensagens
                   var addresses = new List<int>();
@@ -760,7 +760,7 @@ namespace JaltaRen.Communication.Provider
                       addresses.Add((int)inputConfigData.InputType + 1);
                   }
 
-                  hardwareContext.ListMessages.Add(new SetMapOfTerminalsData
+                  listMessages.Add(new SetMapOfTerminalsData
                   {
                       Addresses = addresses
                   });
@@ -768,7 +768,7 @@ namespace JaltaRen.Communication.Provider
                   // para cada entrada adiciona a configuração na lsita de mensagens
                   foreach (var inputConfigData in sendAllConfigurationsData.InputsConfigDataList)
                   {
-                      hardwareContext.ListMessages.Add(new SetGeneralConfigData
+                      listMessages.Add(new SetGeneralConfigData
                       {
                           Address = (int)inputConfigData.InputType + 1,
                           Debounce = inputConfigData.Debounce,
@@ -781,19 +781,19 @@ namespace JaltaRen.Communication.Provider
                   // para cada saida adiciona a configuração na lista de mensagens
                   foreach (var outputConfigData in sendAllConfigurationsData.OutputsConfigDataList)
                   {
-                      hardwareContext.ListMessages.Add(outputConfigData);
+                      listMessages.Add(outputConfigData);
                   }
 
                   // configurações de data e hora
-                  hardwareContext.ListMessages.Add(sendAllConfigurationsData.DateTimeDST);
+                  listMessages.Add(sendAllConfigurationsData.DateTimeDST);
 
                   var setDSTData = new SetDSTData();
                   setDSTData.DstDateBegin = sendAllConfigurationsData.DateTimeDST.DstDateBegin;
                   setDSTData.DstDateEnd = sendAllConfigurationsData.DateTimeDST.DstDateEnd;
-                  hardwareContext.ListMessages.Add(setDSTData);
+                  listMessages.Add(setDSTData);
 
                   // limpa as expressoes booleanas
-                  hardwareContext.ListMessages.Add(new CleanListOfExpressionsBooleanData
+                  listMessages.Add(new CleanListOfExpressionsBooleanData
                   {
                       ListOfExpressionsBooleanType = ListOfExpressionsBooleanExcludeTypeEnum.UserDefined
                   });
@@ -801,33 +801,33 @@ namespace JaltaRen.Communication.Provider
                   // adiciona as saidas de estado
                   foreach (var stateOutputData in sendAllConfigurationsData.StateOutputsList)
                   {
-                      hardwareContext.ListMessages.Add(stateOutputData);
+                      listMessages.Add(stateOutputData);
                   }
 
                   // programa os agendamentos diários
                   foreach (var sendDailySchedulesTableData in sendAllConfigurationsData.DailySchedulesTableDataList)
                   {
-                      hardwareContext.ListMessages.Add(sendDailySchedulesTableData);
+                      listMessages.Add(sendDailySchedulesTableData);
                   }
 
                   foreach (var sendPeriodsTableData in sendAllConfigurationsData.PeriodsTableDataList)
                   {
-                      hardwareContext.ListMessages.Add(sendPeriodsTableData);
+                      listMessages.Add(sendPeriodsTableData);
                   }
 
                   foreach (var sendHolidaysTableData in sendAllConfigurationsData.HolidaysTableDataList)
                   {
-                      hardwareContext.ListMessages.Add(sendHolidaysTableData);
+                      listMessages.Add(sendHolidaysTableData);
                   }
 
                   foreach (var sendExpressionsBooleanTableData in sendAllConfigurationsData.ExpressionsBooleanTableDataList)
                   {
-                      hardwareContext.ListMessages.Add(sendExpressionsBooleanTableData);
+                      listMessages.Add(sendExpressionsBooleanTableData);
                   }
 
                   foreach (var sendActionsTableData in sendAllConfigurationsData.ActionsTableDataList)
                   {
-                      hardwareContext.ListMessages.Add(sendActionsTableData);
+                      listMessages.Add(sendActionsTableData);
                   }
 
                   // The list starts at SendData, skipping the OpenList and bootloader handshake
@@ -839,7 +839,7 @@ namespace JaltaRen.Communication.Provider
                       hardwareContext.CurrentListInvalidMessageCount = 0;
                       hardwareContext.ListState = HardwareContext.ListStateTypeEnum.SendData;
                       hardwareContext.CurrentListRequestType = ListType.SendAllConfigurations;
-                      hardwareContext.ListMessages = hardwareContext.ListMessages;
+                      hardwareContext.ListMessages = listMessages;
                       hardwareContext.CurrentRequestMessage = message;
                       hardwareContext.WaitingListResponse = false;
 
@@ -858,11 +858,12 @@ namespace JaltaRen.Communication.Provider
                 lock (hardwareContext.SyncRequest)
                 {
                     // para cada saida adiciona a configuração na lista de mensagens
+                    var listMessages = new List<IMessageData>();
                     foreach (var stateOutputData in ((SendStateOutputsListData)message.Data).StateOutputsList)
                     {
-                        // Outputs are appended to the ListMessages the context already holds, not
-                        // to a new list.
-                        hardwareContext.ListMessages.Add(stateOutputData);
+                        // Outputs are collected in a new list, which replaces ListMessages only
+                        // when the request is accepted.
+                        listMessages.Add(stateOutputData);
                     }
 
                     if (hardwareContext.HardwareState == HardwareContext.HardwareStateTypeEnum.Idle)
@@ -872,7 +873,7 @@ namespace JaltaRen.Communication.Provider
                         hardwareContext.CurrentListInvalidMessageCount = 0;
                         hardwareContext.ListState = HardwareContext.ListStateTypeEnum.SendData;
                         hardwareContext.CurrentListRequestType = ListType.SendStateOutputsList;
-                        hardwareContext.ListMessages = hardwareContext.ListMessages;
+                        hardwareContext.ListMessages = listMessages;
                         hardwareContext.CurrentRequestMessage = message;
                         hardwareContext.WaitingListResponse = false;
 
