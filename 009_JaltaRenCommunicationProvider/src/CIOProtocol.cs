@@ -273,8 +273,8 @@ namespace JaltaRen.Communication.Provider
         private string EncodeMessageData(SendDailySchedulesTableData messageData, int address)
         {
             StringBuilder builder = new StringBuilder();
-            // "hh" is the 12-hour format in .NET. For example, 13:00 is written as "01".
-            string timeFormat = "hhmmss";
+            // "HH" is the 24-hour format in .NET. For example, 13:00 is written as "13".
+            string timeFormat = "HHmmss";
             builder.Append(messageData.Code.ToString().PadLeft(4, '0'));
             builder.Append(messageData.BeginInterval1.ToString(timeFormat));
             builder.Append(messageData.EndInterval1.ToString(timeFormat));
@@ -510,7 +510,7 @@ namespace JaltaRen.Communication.Provider
             }
             // The buffer is kept only while a frame is still incomplete. Once a frame decodes, or
             // the scan ends outside a payload, everything including trailing bytes is cleared.
-            if (decoded || (builder.Length != dataLength))
+            if (decoded || (builder.Length == dataLength))
             {
                 this._buffer.Clear();
             }
