@@ -719,9 +719,9 @@ namespace JaltaRen.Communication.Provider
                         sendFirmwareData.Content = data.Content.Substring(dataQuantity, DATA_PACKET_SIZE);
                     }
 
-                    // Here each later packet starts one character before 1020 * i: for example 0,
-                    // 1019, 2039; the count above still uses the full 1020 per packet.
-                    dataQuantity = (DATA_PACKET_SIZE * i) - 1;
+                    // Offset of the next packet: packet i starts at 1020 * (i - 1), for example 0,
+                    // 1020, 2040.
+                    dataQuantity = DATA_PACKET_SIZE * i;
 
                     messageList.Add(sendFirmwareData);
                 }
@@ -839,6 +839,7 @@ namespace JaltaRen.Communication.Provider
                 {
                     foreach (CM3CollectConfirmationVO confirmation in _collectRecordToConfirm[controlData.Number])
                     {
+                        exception = null;
                         HardwareContext hardwareContext = HardwareContexts.Single(p => p.HardwareId == confirmation.HardwareId);
 
                         if (confirmation.RequestMessageType != null)
@@ -868,9 +869,8 @@ namespace JaltaRen.Communication.Provider
                                     {
                                         if (this.IsInvalidMessage(confirmation.AccessEventType))
                                         {
-                                            // An error once set is kept for the remaining
-                                            // confirmations of the same record, because exception
-                                            // is not reset in the loop.
+                                            // The error applies only to this confirmation; it is
+                                            // reset for each confirmation in the loop.
                                             exception = new Exception(string.Format(JaltaRenCommunicationStrings.MSG_COMMAND_COULD_NOT_BE_SENT, hardwareContext.HardwareId, confirmation.RequestMessageType));
                                         }
 
@@ -1377,9 +1377,8 @@ namespace JaltaRen.Communication.Provider
             }
             catch (Exception error)
             {
-                // The error is raised under GetPegadaDigital, which validation always rejects, not
-                // under AddSupervisor.
-                this.RaiseEvent(MessageType.GetPegadaDigital, error, false, null, hardwareId, null, null);
+                // The error is raised under AddSupervisor.
+                this.RaiseEvent(MessageType.AddSupervisor, error, false, null, hardwareId, null, null);
             }
         }
 
@@ -1907,9 +1906,9 @@ namespace JaltaRen.Communication.Provider
                             foreach (var collectRecord in data.Records)
                             {
                                 HardwareContext hardwareContextConfig = HardwareContexts.SingleOrDefault(x => x.Address == collectRecord.TerminalNumber);
-                                // Impedance events update intrusion state of the terminal; the
-                                // context is assumed to exist for these events.
-                                if (collectRecord.AccessEvent == AccessEventType.ImpedanceVariation || collectRecord.AccessEvent == AccessEventType.NormalImpedance || collectRecord.AccessEvent == AccessEventType.BrokenImpedance)
+                                // Impedance events update intrusion state of the terminal when
+                                // its context exists.
+                                if (hardwareContextConfig != null && (collectRecord.AccessEvent == AccessEventType.ImpedanceVariation || collectRecord.AccessEvent == AccessEventType.NormalImpedance || collectRecord.AccessEvent == AccessEventType.BrokenImpedance))
                                 {
                                     if (collectRecord.AccessEvent == AccessEventType.BrokenImpedance)
                                     {
@@ -1979,7 +1978,7 @@ namespace JaltaRen.Communication.Provider
         {
             ListType currentListType = hardwareContext.CurrentListRequestType;
             var completedEventArgs = new CommunicationListCompletedEventArgs(
-                error, hardwareContext.ListRequestCancelled, null, this.CommunicationId, hardwareContext.HardwareId, currentListType, hardwareContext.CurrentListMessageType.Value == MessageType.AddCredential);
+                error, hardwareContext.ListRequestCancelled, null, this.CommunicationId, hardwareContext.HardwareId, currentListType, hardwareContext.CurrentListMessageType == MessageType.AddCredential);
             this.RaiseListCompleted(completedEventArgs);
 
             if (error != null)
