@@ -988,10 +988,10 @@ namespace JaltaRen.Communication.Provider
                 encodedMessage.Append(StringUtil.FormattingMessageToDisplay(messageData.CardFormatDictionary[FormatReadingTypeEnum.Wiegand34], 20, 'O', PadSideType.Left));
             }
 
-            // This record is guarded by CardFormatDictionary.ContainsKey, but it indexes
-            // FormatReadingTypeDictionary. The second dictionary must hold the key as well, or the
-            // lookup throws.
+            // This record is written only when both dictionaries hold the key and the format is
+            // enabled in FormatReadingTypeDictionary.
             if (messageData.Wiegand37PatternType != null && messageData.CardFormatDictionary.ContainsKey(FormatReadingTypeEnum.Wiegand32WithParity) &&
+                 messageData.FormatReadingTypeDictionary.ContainsKey(FormatReadingTypeEnum.Wiegand32WithParity) &&
                  messageData.FormatReadingTypeDictionary[FormatReadingTypeEnum.Wiegand32WithParity])
             {
                 encodedMessage.Append(DATA_READ_TYPE_PARAMETER_NUMBER);
@@ -1001,6 +1001,7 @@ namespace JaltaRen.Communication.Provider
             }
 
             if (messageData.FormatReadingRegistrationNumber != null && messageData.CardFormatDictionary.ContainsKey(FormatReadingTypeEnum.SmartCard) &&
+                 messageData.FormatReadingTypeDictionary.ContainsKey(FormatReadingTypeEnum.SmartCard) &&
                  messageData.FormatReadingTypeDictionary[FormatReadingTypeEnum.SmartCard])
             {
                 encodedMessage.Append(DATA_READ_TYPE_PARAMETER_NUMBER);
@@ -2258,7 +2259,7 @@ namespace JaltaRen.Communication.Provider
             // last frame seen is complete but was rejected. When the data field is still short of
             // its declared length, the buffer is kept so the rest can be appended on the next
             // call.
-            if (discardedMessage || decodedData.Length != messageTotalSize)
+            if (discardedMessage || decodedData.Length == messageTotalSize)
             {
                 this._buffer.Clear();
             }
