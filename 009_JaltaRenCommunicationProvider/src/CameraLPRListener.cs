@@ -265,7 +265,10 @@ namespace JaltaRen.Communication.Provider
                         // records its endpoint for the probe loop.
                         if (_camStatusDic.ContainsKey(equipNumber) && (_camStatusDic[equipNumber].IsConected == false))
                         {
-                            watchConnectionStatusEvent(equipNumber, true);
+                            if (watchConnectionStatusEvent != null)
+                            {
+                                watchConnectionStatusEvent(equipNumber, true);
+                            }
                             _camStatusDic[equipNumber].IsConected = true;
 
                             _camStatusDic[equipNumber].RemoteEndPoint = remoteEndPoint;
@@ -274,8 +277,8 @@ namespace JaltaRen.Communication.Provider
                     }
                     catch (Exception)
                     {
-                        // If the status update throws, for example when no status handler is
-                        // attached, the plate event for this request is skipped.
+                        // If the status update throws, the plate event for this request is
+                        // skipped.
                         return;
                     }
 
@@ -311,7 +314,8 @@ namespace JaltaRen.Communication.Provider
         }
 
         /// <summary>
-        /// The address counts as valid only if some active TCP listener is already bound to it.
+        /// The address counts as valid if some active TCP listener is already bound to it or it is
+        /// assigned to a local network interface.
         /// </summary>
         private void CheckIpAvailable()
         {
@@ -321,6 +325,16 @@ namespace JaltaRen.Communication.Provider
                 if (ep.Address.Equals(_listenAdress))
                 {
                     return;
+                }
+            }
+            foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                foreach (UnicastIPAddressInformation ua in ni.GetIPProperties().UnicastAddresses)
+                {
+                    if (ua.Address.Equals(_listenAdress))
+                    {
+                        return;
+                    }
                 }
             }
             throw new Exception("Invalid IP for this machine");
