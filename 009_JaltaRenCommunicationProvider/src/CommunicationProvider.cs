@@ -1027,12 +1027,10 @@ namespace JaltaRen.Communication.Provider
                         }
                         else if (com is CameraLPRCommunication)
                         {
-                            // This subscribes the public InquireVehicleCapture event itself rather
-                            // than a relay method. Its current subscribers are captured when this
-                            // line runs, so handlers the application attaches later are not called
-                            // from this server.
-                            CameraLPRServer.Instance.InquireVehicleCapture -= InquireVehicleCapture;
-                            CameraLPRServer.Instance.InquireVehicleCapture += InquireVehicleCapture;
+                            // This subscribes the OnInquireVehicleCapture relay method, so handlers
+                            // the application attaches later are also called from this server.
+                            CameraLPRServer.Instance.InquireVehicleCapture -= OnInquireVehicleCapture;
+                            CameraLPRServer.Instance.InquireVehicleCapture += OnInquireVehicleCapture;
 
                             CameraLPRServer.Instance.CameraLPRServerConnectionStatus -= OnCameraLPRServerConnectionStatus;
                             CameraLPRServer.Instance.CameraLPRServerConnectionStatus += OnCameraLPRServerConnectionStatus;
@@ -1470,7 +1468,7 @@ namespace JaltaRen.Communication.Provider
 
                 if (com != null)
                 {
-                    if (com is FaceAccessCommunication)
+                    if (com is FaceAccessCommunication || com is PrintPointCommunication || com is MiniPrintCommunication)
                     {
                         WatchCommServer.Instance.WatchCommServerListenerStop(config.IpAddressByServer, config.PortListenerByServer);
                         // The channel's TCP connection is cleared after the listener stops, so

@@ -29,18 +29,17 @@ namespace ServerFamilies.Tests
         [Fact]
         public void CameraLprPlatePostedByTheCameraReachesInquireVehicleCapture()
         {
-            // The LPR listener accepts its address only where some listener is already bound to it.
-            var bound = new TcpListener(IPAddress.Loopback, 0);
-            bound.Start();
             var config = Config(41, ProtocolTypeEnum.CameraLpr, FreePort());
             config.CameraLprUser = "lpr";
             config.CameraLprPassword = "secret";
             config.CamNamesAndEquipNumbersDic.Add("GATE1", 41);
             var status = Collect(h => Provider.CameraLPRServerConnectionStatus += h, h => Provider.CameraLPRServerConnectionStatus -= h);
-            var plates = Collect(h => Provider.InquireVehicleCapture += h, h => Provider.InquireVehicleCapture -= h);
+            Tuple<BlockingCollection<CommunicationCompletedEventArgs>, Action> plates = null;
             try
             {
                 Assert.True(Provider.AddCommunication(config));
+                // the application may subscribe after the channel was added
+                plates = Collect(h => Provider.InquireVehicleCapture += h, h => Provider.InquireVehicleCapture -= h);
 
                 var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + config.PortListenerByServer + "/");
                 request.Method = "POST";
@@ -65,8 +64,7 @@ namespace ServerFamilies.Tests
                 Provider.ListenerStop(config);
                 Provider.RemoveCommunication(config.Id);
                 status.Item2();
-                plates.Item2();
-                bound.Stop();
+                plates?.Item2();
             }
         }
 
