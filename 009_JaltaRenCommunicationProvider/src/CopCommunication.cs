@@ -33,6 +33,14 @@ namespace JaltaRen.Communication.Provider
         /// Indica se o equipamento está recebendo uma mensagem.
         /// </summary>
         private bool _isReceivingMessage;
+        /// <summary>
+        /// Indica se o polling está ativo.
+        /// </summary>
+        private bool _isPolling;
+        /// <summary>
+        /// Controla o rearme do timer de polling.
+        /// </summary>
+        private readonly object _syncPolling = new object();
 
         /// <summary>
         /// Construtor da classe.
@@ -67,7 +75,11 @@ namespace JaltaRen.Communication.Provider
                 }
                 // Both due time and period are set, but each tick stops the timer first and rearms
                 // it in its finally block, so ticks never overlap.
-                _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                lock (_syncPolling)
+                {
+                    _isPolling = true;
+                    _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                }
             }
         }
 
@@ -79,8 +91,12 @@ namespace JaltaRen.Communication.Provider
         protected override void OnDisconnectCompleted(object sender, NetworkClientCompletedEventArgs e)
         {
             base.OnDisconnectCompleted(sender, e);
-            // Stops polling; a tick already running still rearms the timer in its finally block.
-            _pollingTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            // Stops polling; a tick already running does not rearm the timer in its finally block.
+            lock (_syncPolling)
+            {
+                _isPolling = false;
+                _pollingTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            }
         }
 
         /// <summary>
@@ -212,27 +228,33 @@ namespace JaltaRen.Communication.Provider
                 }
                 else if (hardwareContext.CurrentRequestType != MessageType.Null)
                 {
-                    hardwareContext.CurrentRequestAttemptCount++;
-                    // Up to 3 sends; on the 4th turn the request is dropped and the failure is
-                    // raised as that request's event.
-                    if (hardwareContext.CurrentRequestAttemptCount <= 3)
+                    lock (hardwareContext.SyncRequest)
                     {
-                        SendMessage(hardwareContext.CurrentRequest);
-                        _isReceivingMessage = true;
-                        WaitReceive();
-                    }
-                    else
-                    {
-                        Exception ex = new Exception(String.Format(JaltaRenCommunicationStrings.MSG_COMMAND_COULD_NOT_BE_SENT, hardwareContext.HardwareId, hardwareContext.CurrentRequestType));
+                        if (hardwareContext.CurrentRequestType != MessageType.Null)
+                        {
+                            hardwareContext.CurrentRequestAttemptCount++;
+                            // Up to 3 sends; on the 4th turn the request is dropped and the failure is
+                            // raised as that request's event.
+                            if (hardwareContext.CurrentRequestAttemptCount <= 3)
+                            {
+                                SendMessage(hardwareContext.CurrentRequest);
+                                _isReceivingMessage = true;
+                                WaitReceive();
+                            }
+                            else
+                            {
+                                Exception ex = new Exception(String.Format(JaltaRenCommunicationStrings.MSG_COMMAND_COULD_NOT_BE_SENT, hardwareContext.HardwareId, hardwareContext.CurrentRequestType));
 
-                        MessageType currentRequestType = hardwareContext.CurrentRequestType;
-                        // The slot is freed before the event is raised so a handler may send a new
-                        // request.
-                        hardwareContext.CurrentRequestType = MessageType.Null;
-                        hardwareContext.CurrentRequest = String.Empty;
-                        hardwareContext.CurrentRequestAttemptCount = 0;
+                                MessageType currentRequestType = hardwareContext.CurrentRequestType;
+                                // The slot is freed before the event is raised so a handler may send a new
+                                // request.
+                                hardwareContext.CurrentRequestType = MessageType.Null;
+                                hardwareContext.CurrentRequest = String.Empty;
+                                hardwareContext.CurrentRequestAttemptCount = 0;
 
-                        RaiseEvent(currentRequestType, ex, false, null, hardwareContext.HardwareId, null, null);
+                                RaiseEvent(currentRequestType, ex, false, null, hardwareContext.HardwareId, null, null);
+                            }
+                        }
                     }
                 }
                 else
@@ -249,7 +271,11 @@ namespace JaltaRen.Communication.Provider
             finally
             {
                 // Rearmed even after an exception so polling never stalls on one bad device.
-                _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                lock (_syncPolling)
+                {
+                    if (_isPolling)
+                        _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                }
             }
         }
 
@@ -278,23 +304,23 @@ namespace JaltaRen.Communication.Provider
                     // into an event instead of throwing.
                     throw new Exception(String.Format(JaltaRenCommunicationStrings.MSG_PROCESSING_ANOTHER_COMMAND, hardwareId));
                 }
-            }
 
-            try
-            {
-                message.Address = hardwareContext.Address;
+                try
+                {
+                    message.Address = hardwareContext.Address;
 
-                hardwareContext.CurrentRequest = Protocol.EncodeMessage(message);
-                hardwareContext.CurrentRequestAttemptCount = 0;
-            }
-            catch
-            {
-                // Frees the claimed slot when encoding fails so the device does not stay blocked.
-                hardwareContext.CurrentRequestType = MessageType.Null;
-                hardwareContext.CurrentRequest = String.Empty;
-                hardwareContext.CurrentRequestAttemptCount = 0;
+                    hardwareContext.CurrentRequest = Protocol.EncodeMessage(message);
+                    hardwareContext.CurrentRequestAttemptCount = 0;
+                }
+                catch
+                {
+                    // Frees the claimed slot when encoding fails so the device does not stay blocked.
+                    hardwareContext.CurrentRequestType = MessageType.Null;
+                    hardwareContext.CurrentRequest = String.Empty;
+                    hardwareContext.CurrentRequestAttemptCount = 0;
 
-                throw;
+                    throw;
+                }
             }
         }
 
