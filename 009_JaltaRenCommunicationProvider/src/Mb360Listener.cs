@@ -168,6 +168,7 @@ namespace JaltaRen.Communication.Provider
                 {
                     if (listeningThreadStop == false)
                     {
+                        _socketListener.Stop();
                         _socketListener = new TcpListener(_listenAdress, _listenPort);
                         _socketClient = null;
                         Thread.Sleep(30000);
@@ -223,6 +224,20 @@ namespace JaltaRen.Communication.Provider
                 if (p.Address.Equals(this._listenAdress))
                 {
                     return;
+                }
+            }
+            if (this._listenAdress.Equals(IPAddress.Any) || this._listenAdress.Equals(IPAddress.IPv6Any))
+            {
+                return;
+            }
+            foreach (var nic in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                foreach (var ua in nic.GetIPProperties().UnicastAddresses)
+                {
+                    if (ua.Address.Equals(this._listenAdress))
+                    {
+                        return;
+                    }
                 }
             }
             throw new Exception("Invalid IP for this machine");

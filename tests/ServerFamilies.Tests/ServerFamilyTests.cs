@@ -129,9 +129,6 @@ namespace ServerFamilies.Tests
         [Fact]
         public void SmartFaceTerminalKeepAliveConnectsAndItsAccessRequestIsAnswered()
         {
-            // The Mb360 listener accepts its address only where some listener is already bound to it.
-            var bound = new TcpListener(IPAddress.Loopback, 0);
-            bound.Start();
             var config = Config(43, ProtocolTypeEnum.SmartFace, FreePort());
             config.HardwareConfigs[0].TimeoutActuation = 3000;
             config.SerialNumber = "SF43";
@@ -164,7 +161,6 @@ namespace ServerFamilies.Tests
                 connected.Item2();
                 inquiries.Item2();
                 answered.Item2();
-                bound.Stop();
             }
         }
 
