@@ -300,8 +300,8 @@ namespace JaltaRen.Communication.Provider
 
         private string EncodeMessageData(AccessResponseData messageData)
         {
-            // Any response other than Denied expects a later end-of-access reply. Until that
-            // arrives, an incoming "r" is decoded as an Ack (see CreateMessage).
+            // Any response other than Denied expects a later end-of-access reply. The next
+            // incoming "r" is decoded as an Ack (see CreateMessage).
             if (messageData.AccessResponseType != AccessResponseType.Denied)
             {
                 _endAccess = true;
@@ -654,10 +654,11 @@ namespace JaltaRen.Communication.Provider
         private BaseMessage CreateMessage(string messageType)
         {
             BaseMessage message = null;
-            // While an allowed access is pending, "r" becomes an Ack instead of an EndAccess
-            // message.
+            // While an allowed access is pending, the next "r" becomes an Ack instead of an
+            // EndAccess message and clears the pending flag.
             if (messageType == "r" && this._endAccess)
             {
+                this._endAccess = false;
                 message = MessageFactory.Create(MessageType.Ack);
             }
             else
