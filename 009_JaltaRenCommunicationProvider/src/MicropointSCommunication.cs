@@ -107,6 +107,9 @@ namespace JaltaRen.Communication.Provider
         private bool _isReceivingMessage;
 
         private readonly object _syncReceive = new object();
+        private readonly object _syncPolling = new object();
+        private readonly HashSet<int> _droppedResponses = new HashSet<int>();
+        private bool _isPolling;
 
         #endregion
 
@@ -137,14 +140,29 @@ namespace JaltaRen.Communication.Provider
                     hardwareContext.ClearState();
                 }
                 // Polling starts only after a successful connect and is stopped on disconnect.
-                _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                lock (_syncPolling)
+                {
+                    _isPolling = true;
+                    _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                }
             }
         }
 
         protected override void OnDisconnectCompleted(object sender, NetworkClientCompletedEventArgs e)
         {
             base.OnDisconnectCompleted(sender, e);
-            _pollingTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            lock (_syncPolling)
+            {
+                _isPolling = false;
+                _pollingTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            }
+            foreach (var hardwareContext in HardwareContexts)
+            {
+                if (hardwareContext.CurrentListRequestType != ListType.None)
+                {
+                    SetListRequestResult(hardwareContext, new Exception(string.Format(JaltaRenCommunicationStrings.MSG_COMMAND_COULD_NOT_BE_SENT, hardwareContext.HardwareId, hardwareContext.CurrentRequestType)), null);
+                }
+            }
         }
 
         protected override void OnReceiveCompleted(object sender, NetworkClientCompletedEventArgs e)
@@ -220,9 +238,14 @@ namespace JaltaRen.Communication.Provider
                     case MessageType.CollectRecord:
                         var collectRecordData = (CollectRecordData)message.Data;
                         // A repeated block number is treated as a resend of a block already
-                        // reported, so the event is raised only once per block. A controller that
-                        // resends after a lost confirmation gets no second event.
-                        if (hardwareContext.CurrentBlockNumber != collectRecordData.BlockNumber)
+                        // reported, so the event is raised once per block. A block resent after
+                        // its confirmation was dropped is raised again.
+                        bool confirmationDropped;
+                        lock (_droppedResponses)
+                        {
+                            confirmationDropped = _droppedResponses.Remove(hardwareContext.HardwareId);
+                        }
+                        if (hardwareContext.CurrentBlockNumber != collectRecordData.BlockNumber || confirmationDropped)
                         {
                             hardwareContext.CurrentBlockNumber = collectRecordData.BlockNumber;
                             RaiseEvent(message.Type, e.Error, e.Cancelled, e.UserState, hardwareContext.HardwareId, message.Data, controlData);
@@ -259,7 +282,7 @@ namespace JaltaRen.Communication.Provider
 
         /// <summary>
         /// This runs one step of a round-robin poll, one controller per tick. The timer is stopped
-        /// on entry and rearmed in finally, so ticks never overlap even when a send plus its wait
+        /// on entry and rearmed in finally while connected, so ticks never overlap even when a send plus its wait
         /// takes longer than OperationTimeout. A pending response goes first, then a pending
         /// request, and otherwise a plain poll.
         /// </summary>
@@ -295,6 +318,10 @@ namespace JaltaRen.Communication.Provider
                         hardwareContext.SendResponse = false;
                         hardwareContext.CurrentResponse = String.Empty;
                         hardwareContext.ResponseCount = 0;
+                        lock (_droppedResponses)
+                        {
+                            _droppedResponses.Add(hardwareContext.HardwareId);
+                        }
                     }
                     return;
                 }
@@ -317,6 +344,10 @@ namespace JaltaRen.Communication.Provider
                         hardwareContext.CurrentRequestType = MessageType.None;
                         hardwareContext.CurrentRequest = String.Empty;
                         hardwareContext.CurrentRequestAttemptCount = 0;
+                        if (hardwareContext.CurrentListRequestType != ListType.None)
+                        {
+                            SetListRequestResult(hardwareContext, error, null);
+                        }
                         RaiseEvent(type, error, false, null, hardwareContext.HardwareId);
                     }
                     return;
@@ -332,7 +363,13 @@ namespace JaltaRen.Communication.Provider
             }
             finally
             {
-                _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                lock (_syncPolling)
+                {
+                    if (_isPolling)
+                    {
+                        _pollingTimer.Change(OperationTimeout, OperationTimeout);
+                    }
+                }
             }
         }
 
@@ -788,7 +825,7 @@ namespace JaltaRen.Communication.Provider
                             SendRequest(hardwareId, messages[i]);
                             // This blocks with no timeout until OnReceiveCompleted answers through
                             // SetListRequestResult. If the poller gives up on the request after
-                            // MAX_ATTEMPTS, nothing here is released.
+                            // MAX_ATTEMPTS, it releases this wait with an error.
                             WaitListRequestResult(hardwareContext);
                              ++attempts;
 
