@@ -686,6 +686,7 @@ namespace JaltaRen.Communication.Provider
                 var sec = Convert.ToInt32(data.Substring(30, 2));
                 if (day < 1 || day > 31) { day = 1; }
                 if (month < 1 || month > 12) { month = 1; }
+                if (day > DateTime.DaysInMonth(year, month)) { day = 1; }
                 if (hour > 23) { hour = 0; }
                 if (min > 59) { min = 0; }
                 if (sec > 59) { sec = 0; }
@@ -716,6 +717,7 @@ namespace JaltaRen.Communication.Provider
                 var sec = Convert.ToInt32(data.Substring(32, 2));
                 if (day < 1 || day > 31) { day = 1; }
                 if (month < 1 || month > 12) { month = 1; }
+                if (day > DateTime.DaysInMonth(year, month)) { day = 1; }
                 if (hour > 23) { hour = 0; }
                 if (min > 59) { min = 0; }
                 if (sec > 59) { sec = 0; }
