@@ -62,6 +62,7 @@ namespace JaltaRen.Communication.Provider
         protected void ConnectCallback(IAsyncResult result)
         {
             Exception error = null;
+            var wasConnected = this.IsConnected;
 
             try
             {
@@ -74,6 +75,7 @@ namespace JaltaRen.Communication.Provider
             catch (Exception e)
             {
                 error = e;
+                this.IsConnected = false;
             }
             finally
             {
@@ -84,8 +86,8 @@ namespace JaltaRen.Communication.Provider
             }
 
             // Serial and socket clients both set ReceiveOnConnect, so a successful connect starts
-            // the receive loop.
-            if (this.ReceiveOnConnect && error == null)
+            // the receive loop unless one is already running.
+            if (this.ReceiveOnConnect && error == null && !wasConnected)
             {
                 Receive();
             }
