@@ -125,12 +125,15 @@ namespace JaltaRen.Communication.Provider.SmartFace
                 // "/iclock/cdata?SN=123" gives url "/iclock/cdata" and params ["SN=123"].
                 var urlData = data.Substring(start + 1, indexFinal - (start + 1)).TrimEnd().Split('?');
 
-                // Without a '?', url stays empty and url_params keeps its value from the previous
-                // request, or null on the first one.
+                // Without a '?', url stays empty and url_params holds a single empty parameter.
                 if (urlData.Count() > 1)
                 {
                     url = urlData[0];
                     url_params = urlData[1].Split('&');
+                }
+                else
+                {
+                    url_params = new string[] { string.Empty };
                 }
 
 
