@@ -87,10 +87,10 @@ namespace JaltaRen.Communication.Provider
                     message = Util.ConvertByteToString(state.Buffer, 0, read);
                     swAnyReceiveTimeout.Restart();
                 }
-                else if (swAnyReceiveTimeout.ElapsedMilliseconds > 60000)
+                else
                 {
                     swAnyReceiveTimeout.Reset();
-                    throw new SocketException((int)SocketError.TimedOut);
+                    throw new SocketException((int)SocketError.ConnectionReset);
                 } 
             }
             catch (SocketException socketExep)
