@@ -12,16 +12,14 @@ namespace JaltaRen.Communication.Provider.ZKAIPush
             
         }
         /// <summary>
-        /// Parses the hex as a 64-bit value and reads its binary digits left to right, so bit index
-        /// 0 is the most significant set bit, not the lowest; leading zeros are dropped, which
-        /// shifts every index.
+        /// Parses the hex as a 64-bit value, left-pads its binary digits to 28 and reads them left
+        /// to right, so bit index 0 is bit 27, matching the layout written by GetDataHex.
         /// </summary>
         public ZKAIVerifyStylesData(string dataHex)
         {
-            string binary = Convert.ToString(Convert.ToInt64(dataHex, 16), 2);
+            string binary = Convert.ToString(Convert.ToInt64(dataHex, 16), 2).PadLeft(28, '0');
 
-            // Masks of 22 binary digits or fewer leave VerifyStyles null; 0x400000 is the smallest
-            // value that passes, since its binary form has 23 digits.
+            // The padded mask has at least 28 binary digits, so this check always passes.
             if (binary.Length > 22)
             {
                 VerifyStyles = new Dictionary<VerifyTypeEnum, bool>();
