@@ -317,9 +317,8 @@ namespace JaltaRen.SharedTypes.ExportInFile
                 }
             }
 			
-			 // Only entries whose line ends in ".txt" are kept, so folders survive only when their
-			 // names end that way.
-			 foreach (var item in filePaths.Where(x => x.EndsWith(".txt")))
+			 // Only folder entries and entries whose line ends in ".txt" are kept.
+			 foreach (var item in filePaths.Where(x => x.EndsWith(".txt") || x.IndexOf("<dir>", StringComparison.InvariantCultureIgnoreCase) >= 0))
             {
                 // Positions assume a fixed-width listing; a shorter line makes Remove or Substring
                 // throw.
