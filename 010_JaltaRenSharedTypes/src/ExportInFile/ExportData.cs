@@ -42,7 +42,7 @@ namespace JaltaRen.SharedTypes.ExportInFile
         /// <returns>list with files names from user directory</returns>
         public List<ServerFileItemDTO> GetFileList(string userDir)
         {
-            // The meaning of userDir depends on the strategy; the local one ignores it.
+            // Each strategy appends userDir to its full path.
             return _exportStrategy.GetFileList(userDir);
         }
 

@@ -56,11 +56,16 @@ namespace JaltaRen.SharedTypes.ExportInFile
         /// <returns>list with all files names</returns>
         private List<ServerFileItemDTO> GetFileList(SearchOption searchType, bool fileNameWithExt)
         {
+            return GetFileList(_fullFilePath, searchType, fileNameWithExt);
+        }
+
+        private List<ServerFileItemDTO> GetFileList(string folder, SearchOption searchType, bool fileNameWithExt)
+        {
             var lstFile = new List<ServerFileItemDTO>();
 
             // Enumerates the current full path as a folder, so it must point to a directory, not a
             // file.
-            foreach (var item in Directory.EnumerateFiles(_fullFilePath, "*.*", searchType))
+            foreach (var item in Directory.EnumerateFiles(folder, "*.*", searchType))
             {
                 var serverFileItem = new ServerFileItemDTO();
                 serverFileItem.FilePath = item;
@@ -82,10 +87,11 @@ namespace JaltaRen.SharedTypes.ExportInFile
             var fileList = new List<ServerFileItemDTO>();
             // A missing folder throws an exception with a message, rather than returning an empty
             // list.
-            var strError = CheckPermissionsInDirectoryAsString(_fullFilePath);
+            var folder = _fullFilePath + userDir;
+            var strError = CheckPermissionsInDirectoryAsString(folder);
             if (string.IsNullOrEmpty(strError))
             {
-                fileList = GetFileList(SearchOption.AllDirectories, false);
+                fileList = GetFileList(folder, SearchOption.AllDirectories, false);
                 return fileList;
             }
             else
