@@ -153,8 +153,8 @@ namespace JaltaRen.SharedTypes.ImportProcess
             if (data != null && data.Length > 0)
             {
                 var dataFile = data.ToString().Split(_CONST_LINE_END.ToCharArray())
-                    .Select(x => x.Trim())
-                    .Where(x => !string.IsNullOrEmpty(x) && !x.StartsWith(_HeaderBeginWith)).ToArray();
+                    .Select(x => _ProcessDataType == ProcessDataTypeEnum.SeparatedBy ? x.Trim() : x)
+                    .Where(x => !string.IsNullOrWhiteSpace(x) && (string.IsNullOrEmpty(_HeaderBeginWith) || !x.StartsWith(_HeaderBeginWith))).ToArray();
 
                 for (int i = 0; i < dataFile.Count(); i++)
                 {
@@ -188,8 +188,8 @@ namespace JaltaRen.SharedTypes.ImportProcess
             if (!string.IsNullOrEmpty(data))
             {
                 var dataFile = data.ToString().Split(_CONST_LINE_END.ToCharArray())
-                    .Select(x => x.Trim())
-                    .Where(x => !string.IsNullOrEmpty(x) && !x.StartsWith(_HeaderBeginWith)).ToArray();
+                    .Select(x => _ProcessDataType == ProcessDataTypeEnum.SeparatedBy ? x.Trim() : x)
+                    .Where(x => !string.IsNullOrWhiteSpace(x) && (string.IsNullOrEmpty(_HeaderBeginWith) || !x.StartsWith(_HeaderBeginWith))).ToArray();
 
                 for (int i = 0; i < dataFile.Count(); i++)
                 {
