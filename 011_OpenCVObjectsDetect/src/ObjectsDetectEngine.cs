@@ -126,20 +126,25 @@ namespace OpenCVObjectsDetect
                         // At most one processing task runs at a time; motion frames seen while it
                         // is busy are dropped rather than queued.
                         if (task == null || task.Status == TaskStatus.RanToCompletion)
+                        {
+                            var frameCopy = frame.Clone();
                             task = Task.Factory.StartNew(() =>
                             {
-                                // The closure captures the field, not a copy, so the task may see
-                                // a later frame once the loop reads into it again.
-                                ProccessFrame(frame);
+                                // The closure captures a copy taken before the task starts, so
+                                // later reads into the field do not change it.
+                                ProccessFrame(frameCopy);
                             });
+                        }
                     }
 
                     var frameImage = frame.ToBitmap();
                     OnFrameView?.Invoke(this, new FrameViewEventArgs(frameImage));
 
-                    // Cloned so the next Read into frame does not overwrite the reference frame.
-                    last_frame = frame.Clone();
+                    // Copied so the next Read into frame does not overwrite the reference frame.
+                    frame.CopyTo(last_frame);
                 }
+                else
+                    break;
             }
 
             capture.Release();
@@ -161,7 +166,7 @@ namespace OpenCVObjectsDetect
                 capture.Open((string)videoPath);
                 // With 24 fps this gives 1 ms; it only spaces out reads and does not pace playback
                 // to the stream rate.
-                int sleepTime = (int)Math.Round(24d / capture.Fps);
+                int sleepTime = capture.Fps > 0 ? (int)Math.Round(24d / capture.Fps) : 1;
 
                 Task task = null;
                 capture.Read(last_frame);
@@ -199,16 +204,19 @@ namespace OpenCVObjectsDetect
                         if (Cv2.Norm(frame_diff, NormTypes.L2) > ConstMovimentDetectNormMax)
                         {
                             if (task == null || task.Status == TaskStatus.RanToCompletion)
+                            {
+                                var frameCopy = frame.Clone();
                                 task = Task.Factory.StartNew(() =>
                                 {
-                                    ProccessFrame(frame);
+                                    ProccessFrame(frameCopy);
                                 });
+                            }
                         }
 
                         var frameImage = frame.ToBitmap();
                         OnFrameView?.Invoke(this, new FrameViewEventArgs(frameImage));
 
-                        last_frame = frame.Clone();
+                        frame.CopyTo(last_frame);
                     }
 
                     Cv2.WaitKey(sleepTime);
@@ -241,8 +249,8 @@ namespace OpenCVObjectsDetect
                 .Select(x => Scalar.RandomColor())
                 .ToArray();
 
-            // Scale 1 with no mean subtraction, resized to 512x512; swapRB and crop are both true.
-            var inputBlob = CvDnn.BlobFromImage(frame, 1f, new OpenCvSharp.Size(512, 512), new Scalar(), true, true);
+            // Scale 1 with no mean subtraction, resized to 512x512; swapRB is true and crop is false.
+            var inputBlob = CvDnn.BlobFromImage(frame, 1f, new OpenCvSharp.Size(512, 512), new Scalar(), true, false);
             // The network is loaded from disk on every call, so each detection pays the load cost.
             Net net = CvDnn.ReadNetFromCaffe(this.prototxtFile, this.caffeModelFile);
 
