@@ -50,7 +50,7 @@ namespace ConfigBrivevan
 
             List<FingerprintVO> fingerList = new List<FingerprintVO>();
             string cod = string.Empty;
-            string temp = string.Empty;
+            string template = string.Empty;
             // Read before the loop because it decides whether each row needs a template.
             bool addcommand = (bool)gbOperacao.Controls.OfType<RadioButton>().Single(p => p.Checked).Tag;
 
@@ -68,12 +68,12 @@ namespace ConfigBrivevan
 
                 if (addcommand)
                 {
-                    temp = dgvFingerprint.Rows[i].Cells["Template"].Value as string;
+                    template = dgvFingerprint.Rows[i].Cells["Template"].Value as string;
 
-                    if (string.IsNullOrWhiteSpace(temp))
+                    if (string.IsNullOrWhiteSpace(template))
                         continue;
 
-                    fingerVo.Template = temp;                   
+                    fingerVo.Template = template;                   
                 }
 
                 fingerList.Add(fingerVo);

@@ -44,20 +44,20 @@ namespace ConfigBrivevan
       private void btnEnviarComando_Click(object sender, EventArgs e)
       {
          List<SystemMessageVO> messageList = new List<SystemMessageVO>();
-         string randomText = String.Empty;
+         string typeName = String.Empty;
          string text = String.Empty;
          MessageItemTypeEnum type = default(MessageItemTypeEnum);
          // Rows.Count includes the grid's blank new-entry row. Its null cells are skipped by the
          // check below.
          for (int i = 0; i < dgvMensagem.Rows.Count; i++)
          {
-            randomText = dgvMensagem.Rows[i].Cells["Mensagem"].Value as string;
+            typeName = dgvMensagem.Rows[i].Cells["Mensagem"].Value as string;
             text = dgvMensagem.Rows[i].Cells["Texto"].Value as string;
             // A row missing either a type or a text is dropped. If every row is dropped, an empty
             // list is still sent.
-            if (!String.IsNullOrWhiteSpace(randomText) && !String.IsNullOrWhiteSpace(text))
+            if (!String.IsNullOrWhiteSpace(typeName) && !String.IsNullOrWhiteSpace(text))
             {
-               type = EnumHelper.ParseLocalizedName<MessageItemTypeEnum>(randomText);
+               type = EnumHelper.ParseLocalizedName<MessageItemTypeEnum>(typeName);
                messageList.Add(new SystemMessageVO(type, text));
             }
          }
