@@ -230,17 +230,17 @@ namespace JaltaRen.Communication.Provider.SmartFace
         {
             if (data.Length > 0 && data.StartsWith("SN="))
             {
-                string[] _d = data.Split(';');
+                string[] fields = data.Split(';');
 
-                if (_d[0].StartsWith("SN="))
+                if (fields[0].StartsWith("SN="))
                 {
-                    messageData.SerialNumber = _d[0].Substring(3).Trim();
+                    messageData.SerialNumber = fields[0].Substring(3).Trim();
                 }
 
-                // Assumes a second field exists; with no ';' in data, _d[1] throws.
-                if (_d[1].StartsWith("PIN="))
+                // Assumes a second field exists; with no ';' in data, fields[1] throws.
+                if (fields[1].StartsWith("PIN="))
                 {
-                    messageData.Code = _d[1].Substring(4).Trim();
+                    messageData.Code = fields[1].Substring(4).Trim();
                     // The PIN serves as both card code and registration number.
                     messageData.RegistrationNumber = messageData.Code; 
                 }
