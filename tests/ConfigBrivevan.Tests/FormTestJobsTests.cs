@@ -9,7 +9,7 @@ using Xunit;
 namespace ConfigBrivevan.Tests
 {
     /// <summary>
-    /// One test per job of ../shared/jobs.md (CB1-CB12): the Biopoint device stand-in listens on
+    /// One test per job of the tool (CB1-CB12): the Biopoint device stand-in listens on
     /// port 3000 (own loopback address, so other tests' devices on 127.0.0.1:3000 do not collide),
     /// FormTest runs in its own process (Harness) connected to it, and each test checks the frame
     /// the device received and the line the form's Completed handler wrote.
