@@ -362,8 +362,7 @@ namespace MonitorBrivevan
             int resultado = 99;
             descsentido = "";
             setido_giro = 0;
-            // One command is used for both attempts; its parameters are cleared and added again on each
-            // try.
+            // One command serves both attempts; its parameters are cleared and added again on each try.
             FbCommand cmdReleaseAccess = new FbCommand();
             try
             {
