@@ -108,7 +108,6 @@ namespace JaltaRen.Communication.Provider
 
         private readonly object _syncReceive = new object();
         private readonly object _syncPolling = new object();
-        private readonly HashSet<int> _droppedResponses = new HashSet<int>();
         private bool _isPolling;
 
         #endregion
@@ -240,12 +239,7 @@ namespace JaltaRen.Communication.Provider
                         // A repeated block number is treated as a resend of a block already
                         // reported, so the event is raised once per block. A block resent after
                         // its confirmation was dropped is raised again.
-                        bool confirmationDropped;
-                        lock (_droppedResponses)
-                        {
-                            confirmationDropped = _droppedResponses.Remove(hardwareContext.HardwareId);
-                        }
-                        if (hardwareContext.CurrentBlockNumber != collectRecordData.BlockNumber || confirmationDropped)
+                        if (hardwareContext.CurrentBlockNumber != collectRecordData.BlockNumber)
                         {
                             hardwareContext.CurrentBlockNumber = collectRecordData.BlockNumber;
                             RaiseEvent(message.Type, e.Error, e.Cancelled, e.UserState, hardwareContext.HardwareId, message.Data, controlData);
@@ -318,10 +312,9 @@ namespace JaltaRen.Communication.Provider
                         hardwareContext.SendResponse = false;
                         hardwareContext.CurrentResponse = String.Empty;
                         hardwareContext.ResponseCount = 0;
-                        lock (_droppedResponses)
-                        {
-                            _droppedResponses.Add(hardwareContext.HardwareId);
-                        }
+                        // Forgets the last block, so the block the controller resends is raised
+                        // (and confirmed) again.
+                        hardwareContext.CurrentBlockNumber = -1;
                     }
                     return;
                 }
