@@ -18,11 +18,13 @@ namespace JaltaRen.Communication.Provider
             _genericMapping.Add(AccessEventType.ACCESS_GRANTED_RESTRICTED_TO_DATE, "0");
             _genericMapping.Add(AccessEventType.ACCESS_DENIED, "1");
             _genericMapping.Add(AccessEventType.ACCESS_DENIED_2, "2");
-            _genericMapping.Add(AccessEventType.ACCESS_DENIED_2, "3");
 
             // ToDictionary builds the reverse lookup and throws if two entries share a code, so
             // each code must stay unique.
             _specificMapping = _genericMapping.ToDictionary(x => x.Value, y => y.Key);
+            // Code 3 reads as ACCESS_DENIED_2 too; a type maps back to one code only, so it is
+            // added to the reverse lookup alone.
+            _specificMapping.Add("3", AccessEventType.ACCESS_DENIED_2);
         }
 
         public static string GetSpecificType(AccessEventType type)

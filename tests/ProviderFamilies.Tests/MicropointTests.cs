@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using JaltaRen.Communication.Common.EnumType;
 using JaltaRen.Communication.Messages;
 using JaltaRen.Communication.Provider;
 using JaltaRen.SharedTypes.Enums;
@@ -64,6 +65,13 @@ namespace ProviderFamilies.Tests
                     ProviderSession.Remove(config.Id);
                 }
             }
+        }
+
+        [Fact]
+        public void AccessEventCodesMapBothWays()
+        {
+            Assert.Equal(AccessEventType.ACCESS_DENIED_2, MicropointIPAccessEventTypeHelper.GetGenericType("3"));
+            Assert.Equal("2", MicropointIPAccessEventTypeHelper.GetSpecificType(AccessEventType.ACCESS_DENIED_2));
         }
     }
 }
