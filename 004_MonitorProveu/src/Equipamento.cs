@@ -665,7 +665,7 @@ namespace MonitorProveu
         /// </summary>
         public string RetornaMensagemExame(string cracha, ref FirebirdSql.Data.FirebirdClient.FbConnection conn)
         {
-            string ret = "";int d = 0; int dCorane = 1000;
+            string ret = "";int d = vConfigGerais.dias_exame; int dCorane = 1000;
             try
             {
                 FirebirdSql.Data.FirebirdClient.FbDataReader reader = Ixveren.Functions.ExecuteQuery(ref conn, "select CODIGO, VENCIMENTO_EXAME_MEDICO, VENCIMENTO_AVALIACAO from pedestres where cracha = " + QuotedStr(cracha));
@@ -673,9 +673,9 @@ namespace MonitorProveu
                 {
                     if (reader.HasRows)
                     {
-                        // d starts at 0, so only an exam expiring today qualifies. The window for
-                        // the assessment is the exam's day count when the exam matched, and 0
-                        // otherwise.
+                        // d starts at the configured DIAS_EXAME, the warning window. The window for
+                        // the assessment is the exam's day count when the exam matched, and
+                        // DIAS_EXAME otherwise.
                         if (reader["VENCIMENTO_EXAME_MEDICO"].ToString() != "" && Ixveren.Functions.StrToDate(reader["VENCIMENTO_EXAME_MEDICO"].ToString()) <= DateTime.Now.Date.AddDays(d) && Ixveren.Functions.StrToDate(reader["VENCIMENTO_EXAME_MEDICO"].ToString()) >= DateTime.Now.Date)
                         {
                             d = Ixveren.Functions.DiasEntre(Ixveren.Functions.StrToDate(reader["VENCIMENTO_EXAME_MEDICO"].ToString()), DateTime.Now.Date);

@@ -553,7 +553,7 @@ namespace MonitorBrivevan
         public string RetornaMensagemExame(string cracha, ref FbConnection conn)
         {
             string ret = "";
-            int dias = 0;
+            int dias = vConfigGerais.dias_exame;
             // 1000 stands for "no exam date found", so any valid evaluation date wins the
             // comparison below.
             int a = 1000;
