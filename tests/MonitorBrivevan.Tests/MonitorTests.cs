@@ -51,7 +51,7 @@ namespace MonitorBrivevan.Tests
                 batch.AppendSqlStatements(script);
                 batch.Execute(true);
             }
-            Exec("UPDATE CONFIGURACOESGERAIS SET PORTA_BRIVEVAN = " + Porta + ", PORTACONTROLADOR = '" + PortaControlador + "'",
+            Exec("UPDATE CONFIGURACOESGERAIS SET PORTA_BRIVEVAN = " + Porta + ", PORTACONTROLADOR = '" + PortaControlador + "', DIAS_EXAME = 10",
                  "UPDATE TERMINAIS SET ENDERECOIP = '127.0.0.3' WHERE CODTERMINAL = 1",
                  "INSERT INTO PEDESTRES (CODIGO, NOME, CRACHA, ATIVO) VALUES (11, 'PEDESTRE INATIVO', '0000000000004321', 'N')",
                  "INSERT INTO CRACHAS (CRACHA, STATUS) VALUES ('0000000000004321', 'H')",
@@ -208,6 +208,33 @@ namespace MonitorBrivevan.Tests
             Assert.True(m.Inquire("9999"), m.Log());
             Assert.Contains("NAO CADASTRADO", m.Log().Split('\n').Last(l => l.Contains("resposta")));
             Assert.True(Monitor.Until(() => Count("CRACHA = '0000000000009999' AND ESTADO = 'B' AND MSGERRO = 'Não cadastrado'") >= 1));
+        }
+
+        [Fact]
+        public void MB4_ExamDueWithinDiasExame_Warns()
+        {
+            Equipamento ter = m.Started();
+            Monitor.Exec("INSERT INTO PEDESTRES (CODIGO, NOME, CRACHA, ATIVO, VENCIMENTO_EXAME_MEDICO) VALUES (12, 'PEDESTRE EXAME', '0000000000004444', 'S', '"
+                + DateTime.Now.Date.AddDays(3).ToString("yyyy-MM-dd") + "')");
+            using (var conn = new FbConnection(Monitor.Cs))
+            {
+                conn.Open();
+                var c = conn;
+                Assert.Equal("EX. MED. VENCE 3 DIAS", ter.RetornaMensagemExame("0000000000004444", ref c).Trim());
+            }
+        }
+
+        [Fact]
+        public void Functions_GeneratorAdvances()
+        {
+            using (var conn = new FbConnection(Monitor.Cs))
+            {
+                conn.Open();
+                var c = conn;
+                int first = Ixveren.Functions.IncrementaFromGenarator(ref c, "GEN_TOTALPASS_ACESSO");
+                Assert.True(first > 0);
+                Assert.Equal(first + 1, Ixveren.Functions.IncrementaFromGenarator(ref c, "GEN_TOTALPASS_ACESSO"));
+            }
         }
 
         [Fact]

@@ -235,7 +235,7 @@ namespace Ixveren
             FbDataReader r;
             // GEN_ID with step 1 advances the generator and returns the new value. 0 is returned
             // when no row comes back.
-            r = ExecuteQuery(ref con, "SELECT GEN_ID(" + gen_name + ",1) FROM DDB$DATABASE");
+            r = ExecuteQuery(ref con, "SELECT GEN_ID(" + gen_name + ",1) FROM RDB$DATABASE");
 
             if (r != null)
                 if (r.HasRows)
