@@ -180,7 +180,10 @@ namespace Ixveren
             MemoryStream mStream = new MemoryStream();
             Byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            mStream.Position = 0;
+            // A copy, as the bitmap read from the stream needs it open for as long as it lives.
+            Bitmap bm;
+            using (Bitmap read = new Bitmap(mStream, false)) bm = new Bitmap(read);
             mStream.Dispose();
             return bm;
         }
