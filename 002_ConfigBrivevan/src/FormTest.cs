@@ -287,7 +287,8 @@ namespace ConfigBrivevan
        
         /// <summary>
         /// Environment.GetCommandLineArgs puts the executable path at index 0, so an address and a
-        /// remote number need at least three entries. With fewer, nothing is added or connected.
+        /// remote number need at least three entries. With fewer, or with values that fail the
+        /// checks of btnIncluir_Click, nothing is added or connected.
         /// The type is always IDBox here, whatever the device is.
         /// </summary>
         private void IncluirAccessCoontroller()
@@ -300,9 +301,11 @@ namespace ConfigBrivevan
                 txtEndereco.Text = param[1];
                 cbTipoEquipamento.Text = ProtocolTypeEnum.IDBox.ToString();
                 txtRemota.Text = param[2];
-                // The argument values go through the same checks as manual entry. The two lines
-                // after this one expect the new row at index 0 of the grid.
+                // The argument values go through the same checks as manual entry. Values that fail
+                // them add no row, and the form opens with nothing connected.
                 btnIncluir_Click(this, EventArgs.Empty);
+                if (gridEquipamento.Rows.Count == 0)
+                    return;
                 gridEquipamento.Rows[0].Selected = true;
                 btnConectar_Click(this, System.EventArgs.Empty);
              }

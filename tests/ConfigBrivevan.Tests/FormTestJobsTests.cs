@@ -24,7 +24,7 @@ namespace ConfigBrivevan.Tests
             public string Output;
         }
 
-        static JobRun Run(string job, Action<Device, Func<string>> whileRunning = null)
+        static JobRun Run(string job, Action<Device, Func<string>> whileRunning = null, string address = DeviceIp)
         {
             var log = new StringWriter();
             var device = new Device(IPAddress.Parse(DeviceIp), 3000, 1, 300, log);
@@ -33,7 +33,7 @@ namespace ConfigBrivevan.Tests
             try
             {
                 string exe = new Uri(typeof(Harness).Assembly.CodeBase).LocalPath; // not the shadow copy
-                var start = new ProcessStartInfo("mono", $"--debug \"{exe}\" {DeviceIp} 1 {job}")
+                var start = new ProcessStartInfo("mono", $"--debug \"{exe}\" {address} 1 {job}")
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
@@ -70,6 +70,16 @@ namespace ConfigBrivevan.Tests
             Assert.Equal(2, run.Device.Split(new[] { "Software conectado" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("CLEARED 0", run.Output);
             Assert.Contains("DONE", run.Output);
+        }
+
+        [Fact]
+        public void CB1_AnAddressThatFailsTheChecks_OpensTheFormWithNothingConnected()
+        {
+            var run = Run("NONE", address: "192.168.0");
+
+            Assert.Contains("BOX Formato do endereço IP inválido.", run.Output);
+            Assert.Contains("TIMEOUT", run.Output);
+            Assert.DoesNotContain("Software conectado", run.Device);
         }
 
         [Fact]
