@@ -205,8 +205,8 @@ namespace JaltaRen.Communication.Provider
             }
             catch (Exception ex)
             {
-                // A failure here is reported as AccessConfirmationRequest, which is not the type
-                // of the data that was sent, so listeners must subscribe to that type.
+                // A failure here is reported as AccessConfirmationRequest, the same value as
+                // ConfirmAnswerToTheFaceAc, so it reaches ConfirmAnswerToTheFaceAcCompleted.
                 this.RaiseEvent(MessageType.AccessConfirmationRequest, ex, false, null, hardwareId, null, null);
             }
         }

@@ -720,6 +720,9 @@ namespace JaltaRen.Communication.Provider
                 case MessageType.MemoryFormat:
                     handler = this.MemoryFormatCompleted;
                     break;
+                case MessageType.SaveFirmwareOnTerminal:
+                    handler = this.SaveFirmwareOnTerminalCompleted;
+                    break;
                 case MessageType.InquireFingerprint:
                     handler = this.InquireFingerprint;
                     break;
@@ -809,6 +812,9 @@ namespace JaltaRen.Communication.Provider
                     break;
                 case MessageType.FaceResponse:
                     handler = this.FaceResponse;
+                    break;
+                case MessageType.ConfirmAnswerToTheFaceAc:
+                    handler = this.ConfirmAnswerToTheFaceAcCompleted;
                     break;
                 // Both the request and its response message type are routed to the same event.
                 case MessageType.RequestListOfFaces2:

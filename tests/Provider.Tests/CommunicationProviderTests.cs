@@ -54,5 +54,23 @@ namespace Provider.Tests
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void SaveFirmwareAndFaceConfirmationRaiseTheirCompletedEvents()
+        {
+            var config = new CommunicationConfig { Id = 9002, Host = "127.0.0.1", NetworkType = CommunicationTypeEnum.TCP };
+            config.HardwareConfigs.Add(new HardwareConfig { Id = 1, Address = 1 });
+            CommunicationCompletedEventArgs saved = null, confirmed = null;
+
+            var terminal = new CM3Communication(config);
+            terminal.SaveFirmwareOnTerminalCompleted += (s, e) => saved = e;
+            terminal.SaveFirmwareOnTerminal(1);
+            Assert.NotNull(saved);
+
+            var controller = (Communication)Activator.CreateInstance(typeof(Communication).Assembly.GetType("JaltaRen.Communication.Provider.AccessControllerCommunication"), config);
+            controller.ConfirmAnswerToTheFaceAcCompleted += (s, e) => confirmed = e;
+            controller.ConfirmAnswerToTheFaceAc(1, null, null);
+            Assert.NotNull(confirmed?.Error);
+        }
     }
 }
