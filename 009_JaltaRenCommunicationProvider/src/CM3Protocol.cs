@@ -1024,7 +1024,7 @@ namespace JaltaRen.Communication.Provider
             encodedMessage.Append(DATA_READ_TYPE_PARAMETER_NUMBER);
             encodedMessage.Append(ACCESS_NOT_COMPLETED_PARAMETER_NUMBER);
 
-            // The hidden modes send a one-pair record, 00 or 03. The standard modes send 15 pairs:
+            // The hidden modes send a one-pair record, 04 or 03. The standard modes send 15 pairs:
             // a two-digit mode plus 10 + 14 + 2 + 2 digits of vectors and verifiers, 30 digits in
             // all. Any other value writes only the group and item codes.
             if (messageData.EncryptionType == EncryptionTypeEnum.Hidden1 || messageData.EncryptionType == EncryptionTypeEnum.Hidden2)
@@ -1033,7 +1033,7 @@ namespace JaltaRen.Communication.Provider
 
                 if (messageData.EncryptionType == EncryptionTypeEnum.Hidden1)
                 {
-                    encodedMessage.Append(ACTUATION_PARAMETER_NUMBER);
+                    encodedMessage.Append(BURLA_PARAMETER_NUMBER);
                 }
                 else if (messageData.EncryptionType == EncryptionTypeEnum.Hidden2)
                 {
