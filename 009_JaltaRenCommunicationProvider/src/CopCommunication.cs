@@ -106,13 +106,14 @@ namespace JaltaRen.Communication.Provider
         /// <param name="e">Dados do evento.</param>
         protected override void OnReceiveCompleted(object sender, NetworkClientCompletedEventArgs e)
         {
+            BaseMessage message = null;
             try
             {
                 base.OnReceiveCompleted(sender, e);
 
                 LogNetworkTrace(e.Message, "Hardware", Network.Info);
 
-                BaseMessage message = Protocol.DecodeMessage(e.Message);
+                message = Protocol.DecodeMessage(e.Message);
 
                 // Undecodable input is dropped without waking the poll loop, so the waiting tick
                 // runs out its RECEIVE_TIMEOUT.
@@ -184,6 +185,12 @@ namespace JaltaRen.Communication.Provider
             catch (Exception ex)
             {
                 CommunicationLogger.Log("DefaultFileLogger", LogType.Error, nameof(OnReceiveCompleted), null, ex);
+            }
+            finally
+            {
+                // A frame that came behind this one in the same read is still in the buffer.
+                if (message != null)
+                    OnReceiveCompleted(sender, new NetworkClientCompletedEventArgs(null, e.Cancelled, e.UserState, e.Id));
             }
         }
         /// <summary>

@@ -229,8 +229,8 @@ namespace JaltaRen.Communication.Provider
 
         /// <summary>
         /// Appends incoming text to the internal buffer and scans it with a state machine, so a
-        /// frame split across calls can be completed by a later call. Returns the last valid frame
-        /// found in the scan, or null.
+        /// frame split across calls can be completed by a later call. Returns the first valid frame
+        /// found in the scan, or null; the bytes after it stay in the buffer for the next call.
         /// </summary>
         public BaseMessage DecodeMessage(String data)
         {
@@ -251,7 +251,7 @@ namespace JaltaRen.Communication.Provider
 
             try
             {
-                for (int i = 0; i < _buffer.Length; i++)
+                for (int i = 0; i < _buffer.Length && message == null; i++)
                 {
                     switch (state)
                     {

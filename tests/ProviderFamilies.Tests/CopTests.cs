@@ -52,8 +52,10 @@ namespace ProviderFamilies.Tests
                     while ((request = ReadFrame(device))[5] != 0x01)
                         device.Write(Frame(0x84, 0x00));
                     Assert.Equal(new byte[] { 0x55, 0x55, 0xFF, 0x02, Address, 0x01, 0x00, Address ^ 0x01, 0x03 }, request);
-                    // records 0012 of 0500, 13/12/26 22:05:30, batch, pulse, alarm, intrusion on, 16 digits, 2.5 s, firmware 0102
-                    device.Write(Frame(0x86, Bcd("0012" + "0500" + "131226220530" + "00" + "00" + "00" + "01" + "16" + "25" + "0102")));
+                    // records 0012 of 0500, 13/12/26 22:05:30, batch, pulse, alarm, intrusion on, 16 digits, 2.5 s, firmware 0102;
+                    // a card read at the entrance comes in the same read
+                    device.Write(Frame(0x86, Bcd("0012" + "0500" + "131226220530" + "00" + "00" + "00" + "01" + "16" + "25" + "0102"))
+                        .Concat(Frame(0x83, Bcd("0000001234567890" + "01"))).ToArray());
                     Assert.True(status.WaitOne(5000), "InquireStatusCompleted not raised");
                     var data = Assert.IsType<StatusResponseData>(statusArgs.MessageData);
                     Assert.Null(statusArgs.Error);
@@ -62,10 +64,6 @@ namespace ProviderFamilies.Tests
                     Assert.True(data.IntrusionSignalingEnabled);
                     Assert.Equal(16, data.MaxDigitCount);
                     Assert.Equal("0102", data.FirmwareVersion);
-
-                    // the device answers the next poll with a card read at the entrance
-                    ReadFrame(device);
-                    device.Write(Frame(0x83, Bcd("0000001234567890" + "01")));
                     Assert.True(inquiry.WaitOne(5000), "InquireAccess not raised");
                     var access = Assert.IsType<InquireAccessData>(inquiryArgs.MessageData);
                     Assert.Equal(1, inquiryArgs.HardwareId);
