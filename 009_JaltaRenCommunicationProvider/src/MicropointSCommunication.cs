@@ -166,12 +166,13 @@ namespace JaltaRen.Communication.Provider
 
         protected override void OnReceiveCompleted(object sender, NetworkClientCompletedEventArgs e)
         {
+            BaseMessage message = null;
             try
             {
                 base.OnReceiveCompleted(sender, e);
                 LogNetworkTrace(e.Message, "Hardware", Network.Info);
 
-                var message = Protocol.DecodeMessage(e.Message);
+                message = Protocol.DecodeMessage(e.Message);
                 if (message == null)
                 {
                     return;
@@ -271,6 +272,12 @@ namespace JaltaRen.Communication.Provider
             catch (Exception ex)
             {
                 CommunicationLogger.Log("DefaultFileLogger", LogType.Error, "OnReceiveCompleted", null, ex);
+            }
+            finally
+            {
+                // A frame that came behind this one in the same read is still in the buffer.
+                if (message != null)
+                    OnReceiveCompleted(sender, new NetworkClientCompletedEventArgs(null, e.Cancelled, e.UserState, e.Id));
             }
         }
 

@@ -433,7 +433,7 @@ namespace JaltaRen.Communication.Provider
 
             try
             {
-                for (int i = 0; i < _buffer.Length; i++)
+                for (int i = 0; i < _buffer.Length && result == null; i++)
                 {
                     switch (state)
                     {
@@ -549,7 +549,8 @@ namespace JaltaRen.Communication.Provider
                         case 6:
 
                             removeFromIndex = i;
-                            if (_buffer[i] == MESSAGE_STOP)
+                            // A frame of a type with no decode mapping is passed over.
+                            if (_buffer[i] == MESSAGE_STOP && _decodeMessageTypeMapping.ContainsKey(type))
                             {
                                 result = MessageFactory.Create(_decodeMessageTypeMapping[type]);
                                 result.Address = addressNumber;

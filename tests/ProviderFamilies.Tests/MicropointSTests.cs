@@ -41,19 +41,17 @@ namespace ProviderFamilies.Tests
                     provider.InquireStatus(config.Id, 1);
                     // the first polling tick carries the queued request: type H, data "4"
                     Assert.Equal(new byte[] { (byte)'U', (byte)'U', 0x7F }.Concat(Frame('H', "4")), device.Read(12));
-                    // b: 2 unread, 13/01/26 15:30:45, 12 records, 16 digits, no version, checker 0, direction 0,
-                    // 1 reader, actuation 0, last reset day 10, memory 5 %, fault 01 00:00 lasting 00:00, AC 1,
-                    // activated 1, list 0, firmware 30, function 01
-                    device.Write(Frame('b', "00" + "130126153045" + "00012" + "16" + "0" + "0" + "0" + "1" + "0" + "10" + "005"
-                                            + "0100000000" + "1" + "1" + "0" + "30" + "01"));
+                    // one read: a frame of a type the provider does not know; b: 2 unread, 13/01/26 15:30:45,
+                    // 12 records, 16 digits, no version, checker 0, direction 0, 1 reader, actuation 0, last reset
+                    // day 10, memory 5 %, fault 01 00:00 lasting 00:00, AC 1, activated 1, list 0, firmware 30,
+                    // function 01; p: status '@' (allowed, entrance), function 'C' (3), code 12345, version 1
+                    device.Write(Frame('?', "").Concat(Frame('b', "00" + "130126153045" + "00012" + "16" + "0" + "0" + "0" + "1" + "0" + "10" + "005"
+                                            + "0100000000" + "1" + "1" + "0" + "30" + "01")).Concat(Frame('p', "@C123451")).ToArray());
 
                     var data = Assert.IsType<StatusResponseData>(status.Wait("InquireStatusCompleted").MessageData);
                     Assert.Equal(new DateTime(2026, 1, 13, 15, 30, 45), data.CurrentDateTime);
                     Assert.Equal(12, data.RecordCount);
                     Assert.Equal("30", data.FirmwareVersion);
-
-                    // p: status '@' (allowed, entrance), function 'C' (3), code 12345, version 1
-                    device.Write(Frame('p', "@C123451"));
                     var access = Assert.IsType<InquireAccessData>(inquiry.Wait("InquireAccess").MessageData);
                     Assert.Equal("12345", access.Code);
                     Assert.Equal("3", access.Function);
