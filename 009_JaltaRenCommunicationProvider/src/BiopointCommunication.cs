@@ -36,6 +36,7 @@ namespace JaltaRen.Communication.Provider
 
         protected override void OnReceiveCompleted(object sender, NetworkClientCompletedEventArgs e)
         {
+            BaseMessage message = null;
             try
             {
                 base.OnReceiveCompleted(sender, e);
@@ -48,7 +49,7 @@ namespace JaltaRen.Communication.Provider
 
                 LogNetworkTrace(e.Message, "Hardware", this.Network.Info);
 
-                BaseMessage message = this.Protocol.DecodeMessage(e.Message);
+                message = this.Protocol.DecodeMessage(e.Message);
 
                 if (message == null)
                     return;
@@ -128,6 +129,12 @@ namespace JaltaRen.Communication.Provider
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                // A frame that came behind this one in the same read is still in the buffer.
+                if (message != null)
+                    OnReceiveCompleted(sender, new NetworkClientCompletedEventArgs(null, e.Cancelled, e.UserState, e.Id));
             }
         }
 

@@ -1013,8 +1013,8 @@ namespace JaltaRen.Communication.Provider
             // Frames may contain escaped control characters, so the scan tracks runs of 0x01. Once
             // two consecutive 0x01 characters have been processed, the next character is skipped
             // and the count restarts. If that skip would run past the end of the buffer, the scan
-            // stops and leaves the rest for a later call.
-            for (int i = 0; i < _buffer.Length; i++)
+            // stops and leaves the rest for a later call. The first frame accepted ends the scan.
+            for (int i = 0; i < _buffer.Length && message == null; i++)
             {
                 /* Control Characters may not appear in the message.  Control Characters are all Characters  under  decimal  32.    If  a  Control  Character
                    appears in the message, then it must be preceded by a Control Character (x01) to make clear that it is not a control slash*/
@@ -1194,8 +1194,6 @@ namespace JaltaRen.Communication.Provider
                                     continue;
                                 }
 
-                                // If several valid frames are present in one buffer, only the last
-                                // one accepted is returned.
                                 message = messageReceived;
                                 removeBuffer = true;
                                 consumed = i + 1;

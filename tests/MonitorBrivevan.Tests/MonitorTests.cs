@@ -113,7 +113,7 @@ namespace MonitorBrivevan.Tests
             lock (DeviceLog) return DeviceLog.ToString();
         }
 
-        /// <summary>An access inquiry at the device, a second after the last frame: the provider takes one frame per read.</summary>
+        /// <summary>An access inquiry at the device, a second after the last frame.</summary>
         public bool Inquire(string badge)
         {
             Thread.Sleep(1000);

@@ -20,7 +20,7 @@ namespace Provider.Tests
             return new BiopointProtocol(config);
         }
 
-        private static string Bcd(string digits)
+        internal static string Bcd(string digits)
         {
             var sb = new StringBuilder();
             for (int i = 0; i < digits.Length; i += 2)
@@ -28,7 +28,7 @@ namespace Provider.Tests
             return sb.ToString();
         }
 
-        private static string Frame(char type, char number, string payload)
+        internal static string Frame(char type, char number, string payload)
         {
             string body = "\x00\x01" + type + number + (char)(payload.Length / 256) + (char)(payload.Length % 256) + payload;
             int xor = 0;

@@ -25,6 +25,9 @@ namespace Provider.Tests
             Exception error = new Exception("ConnectCompleted not raised");
             EventHandler<CommunicationCompletedEventArgs> onConnect = (s, e) => { error = e.Error; connected.Set(); };
             CommunicationProvider.Instance.ConnectCompleted += onConnect;
+            var codes = new System.Collections.Concurrent.BlockingCollection<string>();
+            EventHandler<CommunicationCompletedEventArgs> onInquiry = (s, e) => codes.Add(((JaltaRen.Communication.Messages.InquireAccessData)e.MessageData).Code);
+            CommunicationProvider.Instance.InquireAccess += onInquiry;
             var config = new CommunicationConfig
             {
                 Id = 9001,
@@ -45,10 +48,19 @@ namespace Provider.Tests
                 Assert.True(accept.Wait(10000), "no connection on 127.0.0.1:3000");
                 Assert.True(connected.Wait(10000), "ConnectCompleted not raised");
                 Assert.Null(error);
+
+                // two access inquiries in one read
+                string frames = BiopointProtocolTests.Frame('D', (char)6, BiopointProtocolTests.Bcd("0000000000001234" + "00" + "00" + "02" + "00" + "130126153045"))
+                    + BiopointProtocolTests.Frame('D', (char)7, BiopointProtocolTests.Bcd("0000000000005678" + "00" + "00" + "02" + "00" + "130126153046"));
+                accept.Result.GetStream().Write(Array.ConvertAll(frames.ToCharArray(), c => (byte)c), 0, frames.Length);
+                Assert.True(codes.TryTake(out string first, 10000), "InquireAccess not raised");
+                Assert.True(codes.TryTake(out string second, 10000), "InquireAccess not raised for the second");
+                Assert.Equal(new[] { "0000000000001234", "0000000000005678" }, new[] { first, second });
                 accept.Result.Close();
             }
             finally
             {
+                CommunicationProvider.Instance.InquireAccess -= onInquiry;
                 CommunicationProvider.Instance.ConnectCompleted -= onConnect;
                 CommunicationProvider.Instance.RemoveCommunication(config.Id);
                 listener.Stop();
