@@ -274,13 +274,13 @@ namespace JaltaRen.Communication.Provider
             // Default polling interval; raised to COMMAND_WAIT_TIMEOUT when the hardware answers
             // busy.
             int timoutPolling = INTERNAL_POLLING_TIMEOUT;
+            BaseMessage message = null;
 
             // Faz o tratamento referente à Resposta da Mensagem.
             try
             {
                 base.OnReceiveCompleted(sender, e);
 
-                BaseMessage message = null;
                 NetworkContext networkContext = null;
                 HardwareContext hardwareContext = null;
 
@@ -400,6 +400,10 @@ namespace JaltaRen.Communication.Provider
                 // Polling is restarted on every path, including a decode failure or exception;
                 // ActivatePolling does nothing if it is already active.
                 ActivatePolling(timoutPolling);
+
+                // A frame that came behind this one in the same read is still in the buffer.
+                if (message != null)
+                    OnReceiveCompleted(sender, new NetworkClientCompletedEventArgs(null, e.Cancelled, e.UserState, e.Id));
             }
         }
 

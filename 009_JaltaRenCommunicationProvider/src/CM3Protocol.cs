@@ -2089,9 +2089,10 @@ namespace JaltaRen.Communication.Provider
 
             // Indica que a mensagem atual foi descartada e o buffer deve ser limpo
             bool discardedMessage = false;
+            int consumed = 0;
 
-            // Varredura do buffer
-            for (int i = 0; i < this._buffer.Length; i++)
+            // Varredura do buffer; the first frame accepted ends it
+            for (int i = 0; i < this._buffer.Length && message == null; i++)
             {
                 switch (messageDecodingOrder)
                 {
@@ -2243,10 +2244,9 @@ namespace JaltaRen.Communication.Provider
                     // configured address.
                     if (this._addresses.Contains(decodedMessage.Address))
                     {
-                        // Each accepted frame replaces the previous one, so when the buffer holds
-                        // several accepted frames, only the last is returned.
                         message = decodedMessage;
                         discardedMessage = true;
+                        consumed = i + 1;
                     }
                 }
 
@@ -2255,11 +2255,15 @@ namespace JaltaRen.Communication.Provider
                 messageDecodingOrder = 0;
             }
 
-            // The buffer is emptied once a frame has been accepted. It is also emptied when the
-            // last frame seen is complete but was rejected. When the data field is still short of
-            // its declared length, the buffer is kept so the rest can be appended on the next
-            // call.
-            if (discardedMessage || decodedData.Length == messageTotalSize)
+            // Once a frame has been accepted, the buffer is trimmed up to its end and what follows
+            // waits for the next call. Otherwise it is emptied when the last frame seen is
+            // complete but was rejected. When the data field is still short of its declared
+            // length, the buffer is kept so the rest can be appended on the next call.
+            if (discardedMessage)
+            {
+                this._buffer.Remove(0, consumed);
+            }
+            else if (decodedData.Length == messageTotalSize)
             {
                 this._buffer.Clear();
             }

@@ -31,11 +31,11 @@ namespace ProviderFamilies.Tests
             config.HardwareConfigs.Add(new HardwareConfig { Id = 2, Address = 1, IsTerminal = true }); // its terminal 1
             var connected = new ManualResetEvent(false);
             var status = new ManualResetEvent(false);
-            var record = new ManualResetEvent(false);
+            var records = new System.Collections.Concurrent.BlockingCollection<CommunicationCompletedEventArgs>();
             CommunicationCompletedEventArgs statusArgs = null, recordArgs = null;
             EventHandler<CommunicationCompletedEventArgs> onConnect = (s, e) => { if (e.CommunicationId == config.Id && e.Error == null) connected.Set(); };
             EventHandler<CommunicationCompletedEventArgs> onStatus = (s, e) => { if (e.CommunicationId == config.Id) { statusArgs = e; status.Set(); } };
-            EventHandler<CommunicationCompletedEventArgs> onRecord = (s, e) => { if (e.CommunicationId == config.Id) { recordArgs = e; record.Set(); } };
+            EventHandler<CommunicationCompletedEventArgs> onRecord = (s, e) => { if (e.CommunicationId == config.Id) records.Add(e); };
             provider.ConnectCompleted += onConnect;
             provider.InquireStatusCompleted += onStatus;
             provider.CollectRecord += onRecord;
@@ -65,11 +65,12 @@ namespace ProviderFamilies.Tests
                     Assert.Equal("01020304", data.FirmwareVersion);
 
                     // 'E' (new record layout) on port 3001: block 01, 20-digit codes, 1 record of terminal 01,
-                    // 13/12/26 22:05:30, event 00, function 00, inquiry 01
+                    // 13/12/26 22:05:30, event 00, function 00, inquiry 01; block 02 comes in the same read
                     var events = eventAccept.Result.GetStream();
-                    var frame = Frame((byte)'E', 0x07, Bcd("01" + "20" + "00" + "01" + "01" + "00000000000000012345" + "131226" + "220530" + "00" + "00" + "01"));
+                    var frame = Frame((byte)'E', 0x07, Bcd("01" + "20" + "00" + "01" + "01" + "00000000000000012345" + "131226" + "220530" + "00" + "00" + "01"))
+                        .Concat(Frame((byte)'E', 0x08, Bcd("02" + "20" + "00" + "01" + "01" + "00000000000000067890" + "131226" + "220531" + "00" + "00" + "01"))).ToArray();
                     events.Write(frame, 0, frame.Length);
-                    Assert.True(record.WaitOne(5000), "CollectRecord not raised");
+                    Assert.True(records.TryTake(out recordArgs, 5000), "CollectRecord not raised");
                     var collected = Assert.IsType<CollectRecordData>(recordArgs.MessageData);
                     Assert.True(collected.IsNewCollectRecord);
                     var r = Assert.Single(collected.Records);
@@ -77,6 +78,8 @@ namespace ProviderFamilies.Tests
                     Assert.Equal(1, r.TerminalNumber);
                     Assert.Equal(new DateTime(2026, 12, 13, 22, 5, 30), r.AccessDateTime);
                     Assert.Equal(AccessEventType.Positive, r.AccessEvent);
+                    Assert.True(records.TryTake(out recordArgs, 5000), "CollectRecord not raised for block 02");
+                    Assert.Equal(new DateTime(2026, 12, 13, 22, 5, 31), Assert.Single(((CollectRecordData)recordArgs.MessageData).Records).AccessDateTime);
                 }
                 finally
                 {
