@@ -245,11 +245,11 @@ namespace JaltaRen.Communication.Provider
 
         protected override void OnReceiveCompleted(object sender, NetworkClientCompletedEventArgs e)
         {
+            BaseMessage message = null;
             try
             {
                 base.OnReceiveCompleted(sender, e);
 
-                BaseMessage message = null;
                 NetworkContext networkContext = null;
 
                 HardwareContext hardwareContext = null;
@@ -313,6 +313,10 @@ namespace JaltaRen.Communication.Provider
                 {
                     ActivatePolling();
                 }
+
+                // A frame that came behind this one in the same read is still in the buffer.
+                if (message != null)
+                    OnReceiveCompleted(sender, new NetworkClientCompletedEventArgs(null, e.Cancelled, e.UserState, e.Id));
             }
         }
 

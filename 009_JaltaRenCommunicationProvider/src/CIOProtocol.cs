@@ -370,7 +370,7 @@ namespace JaltaRen.Communication.Provider
 
         /// <summary>
         /// Returns null until a stop char has arrived. The whole buffer is then rescanned from the
-        /// start on every call, and only the last valid frame in it is returned.
+        /// start on every call, and the first valid frame in it is returned.
         /// </summary>
         public BaseMessage DecodeMessage(string data)
         {
@@ -387,8 +387,9 @@ namespace JaltaRen.Communication.Provider
             char receivedMessageNumber = '\uffff';
             int dataLength = 0;
             bool decoded = false;
+            int consumed = 0;
             StringBuilder builder = new StringBuilder();
-            for (int i = 0; i < this._buffer.Length; i++)
+            for (int i = 0; i < this._buffer.Length && message == null; i++)
             {
                 BaseMessage received;
                 switch (state)
@@ -504,13 +505,19 @@ namespace JaltaRen.Communication.Provider
                         received.Address = 0;
                         message = received;
                         decoded = true;
+                        consumed = i + 1;
                     }
                 }
                 state = 0;
             }
-            // The buffer is kept only while a frame is still incomplete. Once a frame decodes, or
-            // the scan ends outside a payload, everything including trailing bytes is cleared.
-            if (decoded || (builder.Length == dataLength))
+            // Once a frame decodes, the buffer is trimmed up to its end and what follows waits for
+            // the next call. Otherwise it is kept only while a frame is still incomplete: when the
+            // scan ends outside a payload, everything including trailing bytes is cleared.
+            if (decoded)
+            {
+                this._buffer.Remove(0, consumed);
+            }
+            else if (builder.Length == dataLength)
             {
                 this._buffer.Clear();
             }

@@ -65,15 +65,15 @@ namespace ProviderFamilies.Tests
 
                     var events = eventAccept.Result.GetStream();
                     events.ReadTimeout = 5000;
-                    // 'C' status push on port 3001 (record waiting, normal mode, 8 inputs triggered, 4 outputs off) is acked there
-                    var push = Frame((byte)'C', 0x05, Bcd("01" + "00" + "0202020202020202" + "04040404"));
+                    // 'C' status push on port 3001 (record waiting, normal mode, 8 inputs triggered, 4 outputs off) is acked there;
+                    // in the same read an '@' record: block 01, 2 skipped digits, 1 record: sensor 03, 13/12/26 22:05:30,
+                    // event 10, 2 unread digits
+                    var push = Frame((byte)'C', 0x05, Bcd("01" + "00" + "0202020202020202" + "04040404"))
+                        .Concat(Frame((byte)'@', 0x07, Bcd("01" + "00" + "01" + "03" + "131226" + "220530" + "10" + "00"))).ToArray();
                     events.Write(push, 0, push.Length);
                     var ack = new byte[7];
                     for (int n = 0; n < ack.Length; n += events.Read(ack, n, ack.Length - n)) { }
                     Assert.Equal(Frame(0x00, 0x05), ack);
-                    // '@' record: block 01, 2 skipped digits, 1 record: sensor 03, 13/12/26 22:05:30, event 10, 2 unread digits
-                    var frame = Frame((byte)'@', 0x07, Bcd("01" + "00" + "01" + "03" + "131226" + "220530" + "10" + "00"));
-                    events.Write(frame, 0, frame.Length);
                     Assert.True(record.WaitOne(5000), "CollectRecord not raised");
                     var collected = Assert.IsType<CollectRecordData>(recordArgs.MessageData);
                     Assert.Equal(1, collected.BlockNumber);
