@@ -42,6 +42,7 @@ namespace JaltaRen.Communication.Provider
 
     protected override void OnReceiveCompleted(object sender, NetworkClientCompletedEventArgs e)
     {
+      BaseMessage message = null;
       try
       {
         base.OnReceiveCompleted(sender, e);
@@ -54,7 +55,7 @@ namespace JaltaRen.Communication.Provider
 
         LogNetworkTrace(e.Message, "Hardware", this.Network.Info);
 
-        BaseMessage message = this.Protocol.DecodeMessage(e.Message);
+        message = this.Protocol.DecodeMessage(e.Message);
         if (message != null)
         {
           this.RestartConnectionStatusChanged();
@@ -152,6 +153,12 @@ namespace JaltaRen.Communication.Provider
         }
       }
       catch (Exception) {}
+      finally
+      {
+        // A message that came behind this one in the same read is still in the buffer.
+        if (message != null)
+          OnReceiveCompleted(sender, new NetworkClientCompletedEventArgs(null, e.Cancelled, e.UserState, e.Id));
+      }
     }
 
     private void RequestTimerCallback(object state)

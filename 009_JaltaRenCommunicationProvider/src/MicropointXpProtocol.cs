@@ -411,6 +411,7 @@ namespace JaltaRen.Communication.Provider
             int lenData = 0;
             int checksum = 0;
             bool emptyBuffer = false;
+            int consumed = 0;
             StringBuilder dataSum = new StringBuilder();
 
             _buffer.Append(data);
@@ -424,7 +425,8 @@ namespace JaltaRen.Communication.Provider
             // Faz um loop no buffer e procura uma mensagem valida fazendo o decode da mesma.
             // Se a mensagem inicia com o caracter E (254), o proximo bloco sera enquanto for diferente da finalizacao
             // caso contrário, deve fazer o somatorio ate chegar na quantidade de bytes da mensagem.
-            for (int index = 0; index < _buffer.Length; index++)
+            // The first valid message ends the loop.
+            for (int index = 0; index < _buffer.Length && message == null; index++)
             {
                 // Verifica se o byte do checksum é igual a altencao, se for, ignora e somente depois do atencao que pode ser o checksum em si
                 if (MsgControlCount == 2)
@@ -569,6 +571,7 @@ namespace JaltaRen.Communication.Provider
                                 // fall to the IMessageData one and are left unfilled.
                                 DecodeMessageData(messageData as dynamic, dataSum.ToString(), type);
                                 emptyBuffer = true;
+                                consumed = index + 1;
                             }
                         }
                         dataStep = 0;
@@ -578,8 +581,14 @@ namespace JaltaRen.Communication.Provider
                 }
             }
 
+            // Once a message is decoded, the buffer is trimmed up to its end and what follows waits
+            // for the next call.
+            if (emptyBuffer)
+            {
+                _buffer.Remove(0, consumed);
+            }
             // Limpa o buffer de comunicação caso algum erro ocorrido na validacao
-            if (emptyBuffer || dataSum.Length != lenData)
+            else if (dataSum.Length != lenData)
             {
                 _buffer.Clear();
             }
