@@ -2091,7 +2091,7 @@ namespace JaltaRen.Communication.Provider
             bool discardedMessage = false;
             int consumed = 0;
 
-            // Varredura do buffer; the first frame accepted ends it
+            // Varredura do buffer. The first frame accepted ends the scan.
             for (int i = 0; i < this._buffer.Length && message == null; i++)
             {
                 switch (messageDecodingOrder)
