@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 using JaltaRen.Communication.Messages;
 using JaltaRen.Communication.Provider;
@@ -16,19 +15,18 @@ namespace Provider.Tests
         [Fact]
         public void HiddenEncryptionModeReadsBackAsWritten()
         {
-            var mode = EncryptionTypeEnum.Hidden1;
             var config = new CommunicationConfig();
             config.HardwareConfigs.Add(new HardwareConfig { Id = 1, Address = 1 });
             var protocol = new CM3Protocol(config);
             const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
 
             string record = (string)typeof(CM3Protocol).GetMethod("SetEncryptionParameters", flags)
-                .Invoke(protocol, new object[] { new SetGeneralConfigData { EncryptionType = mode } });
+                .Invoke(protocol, new object[] { new SetGeneralConfigData { EncryptionType = EncryptionTypeEnum.Hidden1 } });
             var status = new ExtendedStatusResponseData();
             typeof(CM3Protocol).GetMethod("DecodeMessageData", flags, null, new[] { typeof(ExtendedStatusResponseData), typeof(string), typeof(char) }, null)
                 .Invoke(protocol, new object[] { status, Util.ConvertStringToBCD("00" + record), 'x' });
 
-            Assert.Equal(mode, status.EncryptionType);
+            Assert.Equal(EncryptionTypeEnum.Hidden1, status.EncryptionType);
         }
     }
 }
